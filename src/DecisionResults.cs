@@ -1,0 +1,15 @@
+using WagonAdventure.Util;
+namespace WagonAdventure {
+    public enum StealingPlainsDecisionResult { Didnt, Robbed, Avoided };
+
+    public class DecisionResults {
+
+        public StealingPlainsDecisionResult StealingPlainsDecisionResult;
+
+        public DecisionResults () {
+            // Until set otherwise, the outcome reads as the player not having taken the stealing
+            // decision.
+            StealingPlainsDecisionResult = StealingPlainsDecisionResult.Didnt;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace WagonAdventure
+{
+    public class RevolverPowerup : WeaponPowerup
+    {
+        public const string SPRITE = "Graphics/revolverpowerup";
+
+        /// <summary>
+        /// The weapon is created together with the pickup and is handed over when collected.
+        /// </summary>
+        public RevolverPowerup(ActionScene scene, Vector2 position)
+            : base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, new Revolver(scene.Game, true))
+        {
+        }
+    }
+}
