@@ -18,7 +18,7 @@ namespace WagonAdventure
       Backdrop = new NightPlainsBackdrop(this);
       PlayerCharacter.MoveCenterTo(PlayArea.Center);
 
-      Components.Add(new Powerups(this, wave: 3));
+      Components.Add(new Powerups(this, powerups: 3));
 
       // Five waves with a spawn chance of 0.025.
       herd = new AngryBuffaloHerd(this, NUM_WAVES, 0.025);

@@ -29,7 +29,7 @@ namespace WagonAdventure
             // matches the backwards wagon.
             ScrollingVelocity = new Vector2(1, 0);
 
-            countDown = LENGTH * GlobalConstants.REDUCED_FRAME_RATE;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -99,6 +99,7 @@ namespace WagonAdventure
             {
                 // Spray blood.
                 SprayBlood(BLOOD_AMOUNT);
+                ExplodeIntoChunks(EXPLOSION_CHUNKS);
             }
             else
             {

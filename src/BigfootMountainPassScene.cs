@@ -46,7 +46,7 @@ namespace WagonAdventure
 
             // The intro message shows after two seconds of play. Since the counter then stays at
             // 0, it shows only once.
-            messageCounter = MESSAGE_TIME * Game.FPS;
+            messageCounter = MESSAGE_TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -20,6 +20,14 @@ namespace WagonAdventure
         /// </summary>
         private List<Scene> switchToScenes;
 
+        /// <summary>
+        /// The message with one "OK" button that switches to the given scene.
+        /// </summary>
+        public ConfirmationDialogScreen(Game game, string message, Scene switchToScene)
+            : this(game, message, new List<string> { "OK" }, new List<Scene> { switchToScene })
+        {
+        }
+
         public ConfirmationDialogScreen(Game game, string message, List<string> options, List<Scene> switchToScenes)
             : base(game)
         {

@@ -32,8 +32,7 @@ namespace WagonAdventure
             if (counter == 0 && phaseA)
             {
                 phaseA = false;
-                // This reloads PHASE_A_TIME, not PHASE_B_TIME, so phase B also runs 120 updates.
-                counter = PHASE_A_TIME * 60;
+                counter = PHASE_B_TIME * 60;
 
                 string message = EmigrantParty.FormatMessage(DARK_MESSAGE);
                 message = PartyMember.FormatMessage(message);

@@ -1,7 +1,4 @@
-using WagonAdventure.Util;
 namespace WagonAdventure {
-    public enum StealingPlainsDecisionResult { Didnt, Robbed, Avoided };
-
     public class DecisionResults {
 
         public StealingPlainsDecisionResult StealingPlainsDecisionResult;

@@ -75,7 +75,7 @@ namespace WagonAdventure {
       disease = DISEASES[Game.Random.Next(DISEASES.Length)];
       member = emigrantParty.RandomAliveMember();
       sound = Game.LoadSound(SOUND);
-      counter = TIME * Game.UPDATES_PER_SECOND;
+      counter = TIME * Game.TICKS_PER_SECOND;
 
       // Only a DISEASE_P (20%) chance of illness; otherwise the scene hands off at once.
       if (Game.Random.NextDouble() > DISEASE_P) {

@@ -3,7 +3,6 @@ using System.Linq;
 
 using Microsoft.Xna.Framework;
 
-using WagonAdventure.Weapons;
 
 namespace WagonAdventure
 {

@@ -51,7 +51,7 @@ namespace WagonAdventure
                 BackgroundObjects.Add(emigrantC);
             }
 
-            counter = TIME * GlobalConstants.REDUCED_FRAME_RATE;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -48,7 +48,7 @@ namespace WagonAdventure
 
         public Flame(ActionScene scene, Vector2 position, Vector2 velocity,
             int tickCount) :
-            base(scene, position, velocity, Color.Orange, Color.Red)
+            base(scene, position, velocity, new Color[] { Color.Orange, Color.Red })
         {
             counter = tickCount;
             DamageType = DamageType.FIRE;

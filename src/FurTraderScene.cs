@@ -92,7 +92,7 @@ namespace WagonAdventure
                     {
                         // Price is the mean plus Next(noise) minus noise/2. With mean 20 and noise
                         // 10 that gives 15 to 24. Noise must not be negative, or Next throws.
-                        int hides = this.prices.MeanWeaponUpgradePrice + this.Game.Random.Next(this.prices.WagonUpgradeNoise) - this.prices.WagonUpgradeNoise / 2;
+                        int hides = this.prices.MeanWeaponUpgradePrice + this.Game.Random.Next(this.prices.WeaponUpgradeNoise) - this.prices.WeaponUpgradeNoise / 2;
 
                         // The food supply amount is what counts as the party's hides here. When it
                         // is short, the offer is shown with no choice.

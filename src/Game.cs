@@ -95,6 +95,7 @@ namespace WagonAdventure
 
             playerIndex = PlayerIndex.One;
             vibrationState = new VibrationState(this);
+            SignedInGamer.SignedOut += SignedInGamer_SignedOut;
 
             audioEnabled = true;
         }

@@ -51,7 +51,7 @@ namespace WagonAdventure
                 EnemyCharacters.Add(g);
             }
 
-            counter = TIME * Game.FPS;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -87,7 +87,7 @@ namespace WagonAdventure
         {
             Backdrop = CreateBackdrop();
             sound = Game.LoadSound(SOUND);
-            counter = TIME * GlobalConstants.REDUCED_FRAME_RATE;
+            counter = TIME * Game.TICKS_PER_SECOND;
 
             // SwitchScenes runs inside the base constructor, before the subclass constructor body,
             // so subclass overrides must not rely on subclass fields.

@@ -32,7 +32,7 @@ namespace WagonAdventure
 
             PlayerCharacter.MoveCenterTo(PlayArea.Center);
             // Three seconds in frames.
-            counter = TIME * Game.FPS;
+            counter = TIME * Game.TICKS_PER_SECOND;
 
             for (int i = 0; i < GOOD_GRASS_COUNT; i++)
             {

@@ -43,7 +43,7 @@ namespace WagonAdventure
 
             // Other Emigrant appears in the background.
             BackgroundObjects.Add(other);
-            counter = TIME * Game.FRAMES_PER_SECOND;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -1,5 +1,4 @@
 using System.Linq;
-using WagonAdventure.Util;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -16,7 +16,7 @@ namespace WagonAdventure
 
     public IntroSnowMountainPassScene(Game game, EmigrantParty emigrantParty): base(game, emigrantParty)
     {
-      Backdrop = new MountainPassBackdrop(this, hasSnow: true);
+      Backdrop = new MountainPassBackdrop(this, storm: true);
       PlayerCharacter.MoveCenterTo(new Vector2(PlayArea.Min.X*2/3f + PlayArea.Max.X*1/3f, PlayArea.Min.Y*1/2f + PlayArea.Max.Y*1/2f));
 
       Components.Add(new SnowStorm(this, SNOW_P));

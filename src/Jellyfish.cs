@@ -14,8 +14,8 @@ namespace WagonAdventure
         public const float DOWN_SPEED = 0.25f;
         public const float UP_SPEED = 0.50f;
         public const int FOOD_AMOUNT = 1;
-        public const int MOVE_DOWN_TICKS = 2 * TextRenderer.FRAMES_PER_SECOND;
-        public const int MOVE_UP_TICKS = TextRenderer.FRAMES_PER_SECOND;
+        public const int MOVE_DOWN_TICKS = 2 * Game.TICKS_PER_SECOND;
+        public const int MOVE_UP_TICKS = Game.TICKS_PER_SECOND;
 
         public static readonly string[] DEATH_MESSAGES = {
     "* was killed by a jellyfish.",

@@ -55,6 +55,12 @@ namespace WagonAdventure
                 }
             }
 
+            // A bomb that hit nothing explodes when it reaches its landing height.
+            if (!Remove && Bounds.Max.Y >= targetY)
+            {
+                Explode();
+            }
+
             // On average about one smoke puff every seven updates.
             if (Game.Random.NextDouble() < SMOKE_P)
             {

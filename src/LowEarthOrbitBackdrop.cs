@@ -94,7 +94,7 @@ namespace WagonAdventure
             cloudOffset.X += Scene.ScrollingVelocity.X * 0.1f;
             if (cloudOffset.X + cloudGraphic.Width < Game.DisplayArea.Min.X)
             {
-                cloudOffset.X += earthGraphic.Width;
+                cloudOffset.X += cloudGraphic.Width;
             }
 
             base.Update(state);

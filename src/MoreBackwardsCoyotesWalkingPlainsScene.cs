@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using XNAGameCommon;
 
 namespace WagonAdventure {
     public class MoreBackwardsCoyotesWalkingPlainsScene : OnFootScene {

@@ -18,7 +18,7 @@ namespace WagonAdventure
       a.MoveTo(new Vector2(PlayArea.Min.X*1/4f + PlayArea.Max.X*3/4f, PlayArea.Center.Y - a.Bounds.Height/2));
       EnemyCharacters.Add(a);
 
-      Components.Add(new Powerups(this, wave: 3)); 
+      Components.Add(new Powerups(this, powerups: 3)); 
     }
 
     public override void GameOver()

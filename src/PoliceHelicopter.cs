@@ -22,7 +22,7 @@ namespace WagonAdventure
         public const int DISTANCE_THRESHOLD = 1;
         public const int NUM_EXPLOSIONS = 6;
         public const float EXPLOSION_POSITION_STD_DEV = 5.0f;
-        public const int HOVER_LENGTH = 4 * TextRenderer.FRAMES_PER_SECOND;
+        public const int HOVER_LENGTH = 4 * Game.TICKS_PER_SECOND;
 
         public static readonly string[] DEATH_MESSAGES = {
     "The spinning blades of the flying machine sliced * in half.",

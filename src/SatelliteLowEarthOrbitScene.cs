@@ -20,7 +20,7 @@ namespace WagonAdventure
 
       ScrollingVelocity = new Vector2(-0.25f, 0);
 
-      Components.Add(new Powerups(this, wave: 3)); 
+      Components.Add(new Powerups(this, powerups: 3)); 
 
       Satellite satellite = new Satellite(this, Vector2.Zero);
       satellite.MoveCenterTo(new Vector2(PlayArea.Min.X*1/4f + PlayArea.Max.X*3/4f, PlayArea.Min.Y*1/2f + PlayArea.Max.Y*1/2f));

@@ -55,7 +55,7 @@ namespace WagonAdventure
             Health = HEALTH;
             hover = true;
             // The saucer hovers for HOVER_TIME seconds of frames before it is allowed to swoop.
-            hoverCounter = HOVER_TIME * Game.FRAMES_PER_SECOND;
+            hoverCounter = HOVER_TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void CollideWithCharacter(PlayerCharacter c)

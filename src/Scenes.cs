@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
-using XNAGameCommon;
 
 
 namespace WagonAdventure

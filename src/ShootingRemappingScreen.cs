@@ -57,7 +57,12 @@ namespace WagonAdventure
             // While a button is waiting for a key, only that button gets input, so the menu cannot
             // move the cursor or press other items. The layout is refreshed because the button's
             // label may change width.
-            if (shootUpButton.Remapping)
+            if (shootButton.Remapping)
+            {
+                shootButton.Update(state);
+                menu.UpdateLayout();
+            }
+            else if (shootUpButton.Remapping)
             {
                 shootUpButton.Update(state);
                 menu.UpdateLayout();
@@ -79,8 +84,6 @@ namespace WagonAdventure
             }
             else
             {
-                // The Shoot button is not tested for Remapping above, so it only ever receives
-                // input through the menu.
                 menu.Update(state);
             }
 

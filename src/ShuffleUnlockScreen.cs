@@ -35,7 +35,7 @@ namespace WagonAdventure
             // the text exactly for centering.
             this.centerMessage = new TextBox(game, new BoundingRectangle(0, 0, TextRenderer.CHARACTER_WIDTH * message.Length + TextRenderer.INTER_CHARACTER_WIDTH * message.Length, TextRenderer.CHARACTER_HEIGHT), message);
             centerMessage.MoveCenterTo(Game.TitleSafeArea.Center);
-            counter = TIME * GlobalConstants.REDUCED_FRAME_RATE;
+            counter = TIME * Game.TICKS_PER_SECOND;
 
             sound = game.LoadSound(SOUND);
         }

@@ -16,14 +16,14 @@ namespace WagonAdventure
 
     public SnowWolfAttackMountainPassScene(Game game, EmigrantParty emigrantParty): base(game, emigrantParty)
     {
-      Backdrop = new MountainPassBackdrop(this, hasSnow: true);
+      Backdrop = new MountainPassBackdrop(this, storm: true);
       PlayerCharacter.MoveCenterTo(new Vector2(PlayArea.Min.X*2/3f + PlayArea.Max.X*1/3f, PlayArea.Min.Y*1/2f + PlayArea.Max.Y*1/2f));
 
       Components.Add(new SnowStorm(this, SNOW_P));
       wolves = new Wolves(this, WOLVES_P, NUM_WOLVES);
       Components.Add(wolves);
 
-      Components.Add(new Powerups(this, wave: 3));
+      Components.Add(new Powerups(this, powerups: 3));
 
       ScrollingVelocity = new Vector2(-1, 0);
     }

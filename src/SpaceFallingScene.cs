@@ -32,8 +32,8 @@ namespace WagonAdventure
 
             ScrollingVelocity = new Vector2(0f, -3f);
 
-            // 3 * Game.FPS frames, which is a three-second fall.
-            countDown = 3 * Game.FPS;
+            // 3 * Game.TICKS_PER_SECOND frames, which is a three-second fall.
+            countDown = 3 * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

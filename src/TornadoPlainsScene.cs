@@ -51,7 +51,7 @@ namespace WagonAdventure {
       Components.Add(new RainStorm(this, RAIN_P));
 
       // The countdown is measured in updates: LENGTH seconds times the update rate.
-      countDown = LENGTH * Game.UPDATES_PER_SECOND;
+      countDown = LENGTH * Game.TICKS_PER_SECOND;
     }
 
 

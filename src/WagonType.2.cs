@@ -1,4 +1,3 @@
-using XNAGameCommon;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -35,7 +35,7 @@ namespace WagonAdventure
       ww.MoveCenterTo(new Vector2(PlayArea.Min.X*1/4f + PlayArea.Max.X*3/4f, PlayArea.Center.Y));
       Powerups.Add(ww);
 
-      Components.Add(new Powerups(this, wave: 1));
+      Components.Add(new Powerups(this, powerups: 1));
 
       // A ghost that overlaps another ghost or lands within the threshold of the player is dropped
       // rather than moved again, so fewer than ten may appear.

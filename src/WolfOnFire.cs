@@ -49,9 +49,9 @@ namespace WagonAdventure
         public override void Die(DamageType state)
         {
             base.Die(state);
-            // NONE is handled like FIRE, so an unspecified death still leaves the burnt wolf
+            // NORMAL is handled like FIRE, so an ordinary death still leaves the burnt wolf
             // corpse.
-            if (state == DamageType.FIRE || state == DamageType.NONE)
+            if (state == DamageType.FIRE || state == DamageType.NORMAL)
             {
                 SprayBurntBits(BLOOD_AMOUNT);
                 // The corpse faces left when the wolf was not moving right, i.e. for zero velocity

@@ -26,7 +26,7 @@ namespace WagonAdventure
       EnemyCharacters.Add(lf);
 
       Components.Add(new WolvesOnFire(this, WOLVES_P));
-      Components.Add(new Powerups(this, wave: 3));
+      Components.Add(new Powerups(this, powerups: 3));
 
       // 10 seconds, or 600 win checks.
       countDown = LENGTH*60;
