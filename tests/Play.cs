@@ -22,6 +22,7 @@ namespace WagonAdventure.Tests
         private static readonly MethodInfo draw = typeof(Microsoft.Xna.Framework.Game).GetMethod("Draw", HIDDEN);
         private static readonly FieldInfo keyboard = typeof(Keyboard).GetField("_keys", HIDDEN);
         private static readonly FieldInfo currentScene = typeof(Game).GetField("currentScene", HIDDEN);
+        private static readonly FieldInfo shouldExit = typeof(Microsoft.Xna.Framework.Game).GetField("_shouldExit", HIDDEN);
         private static Game game;
 
         /// <summary>
@@ -60,6 +61,16 @@ namespace WagonAdventure.Tests
         public static Scene Top
         {
             get { return (Scene)currentScene.GetValue(Game); }
+        }
+
+        /// <summary>
+        /// Whether the game has been told to exit (it does at its next frame, which the tests
+        /// never run).
+        /// </summary>
+        public static bool Exiting
+        {
+            get { return (bool)shouldExit.GetValue(Game); }
+            set { shouldExit.SetValue(Game, value); }
         }
 
         /// <summary>

@@ -13,6 +13,8 @@ namespace WagonAdventure.Tests
             Assert.IsType<SplashScreen>(Play.Scene);
             Play.Reach<ContentLoadingScreen>();
             Play.Reach<TitleScreen>();
+            // The title's song has been asked of the music banks and audio is still on.
+            Assert.NotNull(Play.Game.LoadSound(Game.PAUSE_SOUND));
 
             Play.Press(Keys.Space);
             Assert.True(Play.Until(s => s is MainMenuScreen, 10), "stuck at " + Play.Scene.GetType().Name);
