@@ -27,7 +27,6 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public PlayerIndex PlayerIndex { get; private set; }
         public GamerPrivileges Privileges { get; private set; }
-
     }
 
     public class GamerPrivileges
@@ -37,22 +36,15 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public class SignedOutEventArgs : EventArgs
     {
-        public SignedOutEventArgs(SignedInGamer gamer)
-        {
-            Gamer = gamer;
-        }
-
         public SignedInGamer Gamer { get; private set; }
     }
 
     public static class Guide
     {
-        private static bool isTrialMode = true;
-
         /// <summary>
-        /// The purchase check: always a trial (unpaid). Only a test's own call may set it.
+        /// The purchase check: always a trial (unpaid).
         /// </summary>
-        public static bool IsTrialMode { get { return isTrialMode; } set { isTrialMode = value; } }
+        public static bool IsTrialMode { get { return true; } }
 
         public static bool IsVisible { get { return false; } }
 

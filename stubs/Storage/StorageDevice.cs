@@ -14,7 +14,7 @@ namespace Microsoft.Xna.Framework.Storage
         /// The folder that holds the containers: the user's local application data folder
         /// ($XDG_DATA_HOME, else ~/.local/share).
         /// </summary>
-        public string RootPath
+        private static string RootPath
         {
             get { return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create); }
         }
