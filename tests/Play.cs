@@ -42,6 +42,8 @@ namespace WagonAdventure.Tests
                     state.Sanitize();
                     game = new Game(state);
                     game.RunOneFrame();
+                    // Told apart from the window of a game that a test starts as a program.
+                    game.Window.Title = "WagonAdventure.Tests";
                 }
                 return game;
             }

@@ -84,17 +84,21 @@ namespace WagonAdventure.Tests
             {
                 try
                 {
-                    for (int i = 0; i < 100 && !game.HasExited; i++)
+                    // The window opens at MonoGame's default size and is then resized to the
+                    // settings, so a size counts once it has held for a second.
+                    string last = null;
+                    int same = 0;
+                    for (int i = 0; i < 100 && !game.HasExited && same < 5; i++)
                     {
                         System.Threading.Thread.Sleep(200);
                         Process window = Process.Start(new ProcessStartInfo("xwininfo", "-name WagonAdventure") { RedirectStandardOutput = true, RedirectStandardError = true });
-                        string info = window.StandardOutput.ReadToEnd();
+                        Match size = Regex.Match(window.StandardOutput.ReadToEnd(), @"Width: (\d+)\s+Height: (\d+)");
                         window.WaitForExit();
-                        Match size = Regex.Match(info, @"Width: (\d+)\s+Height: (\d+)");
-                        if (size.Success && size.Groups[1].Value != "1" && !game.HasExited)
-                            return size.Groups[1].Value + "x" + size.Groups[2].Value;
+                        string now = size.Success ? size.Groups[1].Value + "x" + size.Groups[2].Value : null;
+                        same = now != null && now == last ? same + 1 : 0;
+                        last = now;
                     }
-                    return game.HasExited ? "exited" : "no window";
+                    return game.HasExited ? "exited" : last;
                 }
                 finally
                 {
