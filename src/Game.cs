@@ -323,6 +323,8 @@ namespace WagonAdventure
             crtEffect.Parameters["DisplayWidth"].SetValue(DISPLAY_WIDTH);
             crtEffect.Parameters["DisplayHeight"].SetValue(DISPLAY_HEIGHT);
             SetupRenderTargets();
+            // The settings may be read after the game is made, so the screen takes them here.
+            ChangeScreenSettings();
 
             pauseSound = LoadSound(PAUSE_SOUND);
 

@@ -17,6 +17,9 @@ namespace WagonAdventure
             SaveState state = new SaveState();
             // Just to be safe, sanitize the settings right away.
             state.Sanitize();
+            // MonoGame reads the desktop display mode from the game's window, so the game is made
+            // before the settings are read, and is handed them before it runs.
+            Game game = new Game(state);
 
             try
             {
@@ -85,8 +88,9 @@ namespace WagonAdventure
 
             // Any storage or parse failure is ignored, and the game starts with whatever state is
             // held at that point.
-            using (Game game = new Game(state))
+            using (game)
             {
+                game.SaveState = state;
                 game.Run();
             }
         }

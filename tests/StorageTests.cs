@@ -114,5 +114,50 @@ namespace WagonAdventure.Tests
             Assert.Equal("640x360", StartWith("<SaveState><FullScreen>false</FullScreen><Resolution><Width>640</Width><Height>360</Height></Resolution></SaveState>"));
             Assert.Equal("1280x720", StartWith("<SaveState><Resolution><Width>640"));
         }
+
+        [Fact]
+        public void AFirstStartWithoutASaveFileRunsFullScreenAtTheDesktopsDisplayMode()
+        {
+            string home = Path.Combine(Play.SaveFolder, "first");
+            string save = Path.Combine(home, "WagonAdventure", "save.xml");
+            // A screen of its own, so the desktop's mode is not the default 1280x720.
+            using (Process screen = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1024x600x24") { RedirectStandardOutput = true }))
+            {
+                string display = ":" + screen.StandardOutput.ReadLine();
+                ProcessStartInfo start = new ProcessStartInfo("dotnet", "WagonAdventure.dll");
+                start.WorkingDirectory = AppContext.BaseDirectory;
+                start.Environment["XDG_DATA_HOME"] = home;
+                start.Environment["DISPLAY"] = display;
+                using (Process game = Process.Start(start))
+                {
+                    try
+                    {
+                        // Title, main menu, Help & Options, and back, which saves the settings.
+                        foreach (string key in new[] { "space", "Down", "Down", "Down", "Return", "Escape" })
+                        {
+                            System.Threading.Thread.Sleep(key == "space" ? 10000 : 500);
+                            ProcessStartInfo press = new ProcessStartInfo("xdotool", "keydown " + key + " sleep 0.15 keyup " + key);
+                            press.Environment["DISPLAY"] = display;
+                            Process.Start(press).WaitForExit();
+                        }
+                        for (int i = 0; i < 50 && !File.Exists(save); i++)
+                            System.Threading.Thread.Sleep(200);
+                        System.Threading.Thread.Sleep(500);
+                    }
+                    finally
+                    {
+                        game.Kill();
+                        screen.Kill();
+                    }
+                }
+            }
+            using (Stream stream = File.OpenRead(save))
+            {
+                SaveState saved = (SaveState)new System.Xml.Serialization.XmlSerializer(typeof(SaveState)).Deserialize(stream);
+                Assert.True(saved.FullScreen);
+                Assert.Equal(1024, saved.Resolution.Width);
+                Assert.Equal(600, saved.Resolution.Height);
+            }
+        }
     }
 }
