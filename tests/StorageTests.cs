@@ -67,6 +67,17 @@ namespace WagonAdventure.Tests
         }
 
         /// <summary>
+        /// The built game, to be started as a program that keeps its save.xml under home.
+        /// </summary>
+        private static ProcessStartInfo Program(string home)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("dotnet", "WagonAdventure.dll");
+            start.WorkingDirectory = AppContext.BaseDirectory;
+            start.Environment["XDG_DATA_HOME"] = home;
+            return start;
+        }
+
+        /// <summary>
         /// Starts the game as a program with this save.xml, and returns the size of its window.
         /// </summary>
         private static string StartWith(string saveXml)
@@ -75,9 +86,7 @@ namespace WagonAdventure.Tests
             Directory.CreateDirectory(Path.Combine(home, "WagonAdventure"));
             File.WriteAllText(Path.Combine(home, "WagonAdventure", "save.xml"), saveXml);
 
-            ProcessStartInfo start = new ProcessStartInfo("dotnet", "WagonAdventure.dll");
-            start.WorkingDirectory = AppContext.BaseDirectory;
-            start.Environment["XDG_DATA_HOME"] = home;
+            ProcessStartInfo start = Program(home);
             start.RedirectStandardOutput = true;
             start.RedirectStandardError = true;
             using (Process game = Process.Start(start))
@@ -124,9 +133,7 @@ namespace WagonAdventure.Tests
             using (Process screen = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1024x600x24") { RedirectStandardOutput = true }))
             {
                 string display = ":" + screen.StandardOutput.ReadLine();
-                ProcessStartInfo start = new ProcessStartInfo("dotnet", "WagonAdventure.dll");
-                start.WorkingDirectory = AppContext.BaseDirectory;
-                start.Environment["XDG_DATA_HOME"] = home;
+                ProcessStartInfo start = Program(home);
                 start.Environment["DISPLAY"] = display;
                 using (Process game = Process.Start(start))
                 {
