@@ -49,9 +49,9 @@ namespace WagonAdventure
                 if(enemy.Bounds.Intersects(Bounds))
                 {
                     enemy.CollideWithProjectile(this);
-                    // Explode sets Remove, although the loop still carries on with the rest of the
-                    // enemies this frame.
+                    // Explode sets Remove, and the loop stops so the bomb only explodes once.
                     Explode();
+                    break;
                 }
             }
 

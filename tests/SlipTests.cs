@@ -23,6 +23,25 @@ namespace WagonAdventure.Tests
         }
 
         [Fact]
+        public void ALavaBombOverTwoEnemiesExplodesOnce()
+        {
+            IntroForestScene scene = ActionTests.Forest(EmigrantParty.Random(Play.Game));
+            LavaBomb bomb = new LavaBomb(scene, Vector2.Zero);
+            bomb.MoveCenterTo(scene.PlayArea.Center);
+            scene.EnemyBullets.Add(bomb);
+            for (int i = 0; i < 2; i++)
+            {
+                Buffalo buffalo = new Buffalo(scene, Vector2.Zero);
+                buffalo.MoveCenterTo(scene.PlayArea.Center);
+                scene.EnemyCharacters.Add(buffalo);
+            }
+
+            Play.Step();
+            Assert.True(bomb.Remove);
+            Assert.Equal(LavaBomb.NUM_EXPLOSIONS, scene.BackgroundObjects.OfType<Explosion>().Count());
+        }
+
+        [Fact]
         public void DarkScenePhaseBLastsPhaseBTimeAfterItsMessage()
         {
             Play.Game.Reset();
