@@ -43,7 +43,7 @@ namespace WagonAdventure
             Components.Add(new AKBanditsOnHorses(this, BANDIT_P));
             Components.Add(new Powerups(this, 3));
             // 10 seconds at 60 updates per second gives 600 ticks.
-            counter = 10 * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         /// <summary>

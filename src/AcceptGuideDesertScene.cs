@@ -31,7 +31,7 @@ namespace WagonAdventure
             Backdrop = new DesertBackdrop(this);
             PlayerCharacter.MoveCenterTo(new Microsoft.Xna.Framework.Vector2(PlayArea.Min.X * 2/3f + PlayArea.Max.X * 1/3f, PlayArea.Min.Y * 1/2f + PlayArea.Max.Y * 1/2f));
             ScrollingVelocity = new Microsoft.Xna.Framework.Vector2(-1.0f, 0);
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void Update(ControlState state)

@@ -42,7 +42,7 @@ namespace WagonAdventure
                 PlayArea.Min.Y * 1.0f / 2.0f + PlayArea.Max.Y * 1.0f / 2.0f));
 
             ScrollingVelocity = new Vector2(-1.0f, 0.0f);
-            countDown = 3 * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void Update(ControlState state)

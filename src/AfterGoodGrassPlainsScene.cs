@@ -29,7 +29,7 @@ namespace WagonAdventure
             // the disease scene.
             ScrollingVelocity = new Vector2(-1.0f, 0);
 
-            countDown = 60 * LENGTH;
+            countDown = Game.TICKS_PER_SECOND * LENGTH;
         }
 
         public override void GameOver()

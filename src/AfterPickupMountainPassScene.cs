@@ -38,7 +38,7 @@ namespace WagonAdventure
 
             // Counted in calls to CheckForWin, so at one call per frame this is 120 frames, about
             // two seconds at 60 fps.
-            countDown = 2 * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

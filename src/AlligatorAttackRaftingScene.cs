@@ -45,7 +45,7 @@ namespace WagonAdventure
 			Components.Add(new Powerups(this, 3));
 			ScrollingVelocity = new Vector2(-1 , 0);
 			// 20 seconds at 60 updates per second gives 1200 updates.
-			counter = 60 * TIME;
+			counter = Game.TICKS_PER_SECOND * TIME;
 		}
 
 		public override void GameOver()

@@ -23,7 +23,7 @@ namespace WagonAdventure
       Components.Add(new AngryUnicorns(this, UNICORN_P));
 
       // 20 seconds gives 1200 win checks before the dragon fight.
-      countDown = LENGTH*60;
+      countDown = LENGTH * Game.TICKS_PER_SECOND;
     }
 
     public override void GameOver()

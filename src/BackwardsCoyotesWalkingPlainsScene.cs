@@ -21,8 +21,7 @@ namespace WagonAdventure
         public const string MEMBER_LOST_MESSAGE = "* did not return to the wagon, so @ left for the trading post.";
 
         /// <summary>
-        /// TIME is not read; the 900-frame counter below is the real length, 15 seconds at 60
-        /// frames per second.
+        /// Length of the scene in seconds.
         /// </summary>
         public const int TIME = 15;
 
@@ -48,7 +47,7 @@ namespace WagonAdventure
             this.Components.Add(new Coyotes(this, COYOTE_P));
             this.Components.Add(new Powerups(this, 3));
 
-            this.counter = 900;
+            this.counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

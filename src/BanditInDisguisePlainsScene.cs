@@ -57,7 +57,7 @@ namespace WagonAdventure
 
             // Counts down once per CheckForWin call; at 60 calls a second, 120 is two seconds,
             // matching MESSAGE_TIME.
-            messageCounter = 120;
+            messageCounter = MESSAGE_TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -44,7 +44,7 @@ namespace WagonAdventure {
             // Skunks
             skunks = Game.Random.NextDouble() < SKUNKS_P*EmigrantParty.WagonType.RareEventMultiplier;
             if (skunks)
-                skunkCounter = SKUNK_ENTER_TIME*60;
+                skunkCounter = SKUNK_ENTER_TIME * Game.TICKS_PER_SECOND;
 
         }
 

@@ -34,7 +34,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-2, 0);
 
             // Frame count assuming 60 updates per second: 15 * 60 = 900 frames.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
 
         }
 

@@ -28,7 +28,7 @@ namespace WagonAdventure {
             Components.Add(new RaftingBoulders(this, BOULDER_P));
             Components.Add(new Powerups(this, 3));
             ScrollingVelocity = new Vector2(-1, 0); //make the scene automatically scroll "left"
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver() {

@@ -26,7 +26,7 @@ namespace WagonAdventure
             PlayerCharacter.MoveCenterTo(PlayArea.Center);
 
             // 180 frames, 3 seconds at 60 per second, matching TIME.
-            counter = 180;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

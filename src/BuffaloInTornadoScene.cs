@@ -35,7 +35,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
             Components.Add(new BuffaloTornado(this, BUFFALO_P));
             // 20 seconds at 60 updates per second gives 1200 ticks.
-            countDown = 20 * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

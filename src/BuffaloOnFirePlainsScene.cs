@@ -19,7 +19,7 @@ namespace WagonAdventure {
             Components.Add(new BuffalosOnFire(this, BUFFALO_P));
             Components.Add(new Powerups(this, 3));
             ScrollingVelocity = new Microsoft.Xna.Framework.Vector2(-1f, 0f);
-            counter = 60 * TIME;
+            counter = Game.TICKS_PER_SECOND * TIME;
         }
 
         public override void GameOver() {

@@ -31,7 +31,7 @@ namespace WagonAdventure {
 			ScrollingVelocity = new Vector2(-1f, 0f);
 
 			// Counts down in frames, assuming 60 updates per second: 40 seconds gives 2400 frames.
-			counter = TIME * 60;
+			counter = TIME * Game.TICKS_PER_SECOND;
 		}
 		
 		public override void Update(ControlState state) {

@@ -49,7 +49,7 @@ namespace WagonAdventure
             this.Components.Add(new Powerups(this, 3));
 
             // Game ends after 10 seconds.
-            this.countDown = 600;
+            this.countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

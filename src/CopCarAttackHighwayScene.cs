@@ -44,7 +44,7 @@ namespace WagonAdventure
 
             // Frames before the cars turn angry on their own, 5 seconds at 60 per second, matching
             // TIME.
-            counter = 300;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         // === Methods ===

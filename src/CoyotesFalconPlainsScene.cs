@@ -33,9 +33,8 @@ namespace WagonAdventure
 			
 			this.Components.Add(new Powerups(this, 3));
 			
-			// 15 seconds at 60 updates per second, giving 900 updates; this duplicates TIME rather
-			// than reading it.
-			counter = 15 * 60;
+			// 15 seconds at 60 updates per second, giving 900 updates.
+			counter = TIME * Game.TICKS_PER_SECOND;
 		}
 		
 		public override void GameOver()

@@ -34,7 +34,7 @@ namespace WagonAdventure {
 			ScrollingVelocity = new Vector2(-.25f, 0); //make the scene automatically scroll "left"
 			Components.Add(new Coyotes(this, COYOTE_P));
 			Components.Add(new Powerups(this, 3));
-			counter = TIME * 60;
+			counter = TIME * Game.TICKS_PER_SECOND;
 		}
 
 		public override void GameOver() {

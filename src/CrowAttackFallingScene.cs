@@ -39,7 +39,7 @@ namespace WagonAdventure
 			// Negative Y scrolling makes the scene move upward, so the wagon appears to fall.
 			ScrollingVelocity = new Vector2(0, -3.0f);
 			// 20 seconds at 60 updates per second gives 1200 updates.
-			countDown = 60 * LENGTH;
+			countDown = Game.TICKS_PER_SECOND * LENGTH;
 		}
 		
 		public override void GameOver()

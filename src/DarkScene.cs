@@ -20,7 +20,7 @@ namespace WagonAdventure
             : base(game, emigrantParty, partyMember)
         {
             Backdrop = new DarkBackdrop(this);
-            counter = PHASE_A_TIME * 60;
+            counter = PHASE_A_TIME * Game.TICKS_PER_SECOND;
             phaseA = true;
         }
 
@@ -32,7 +32,7 @@ namespace WagonAdventure
             if (counter == 0 && phaseA)
             {
                 phaseA = false;
-                counter = PHASE_B_TIME * 60;
+                counter = PHASE_B_TIME * Game.TICKS_PER_SECOND;
 
                 string message = EmigrantParty.FormatMessage(DARK_MESSAGE);
                 message = PartyMember.FormatMessage(message);

@@ -34,7 +34,7 @@ namespace WagonAdventure {
             Components.Add(new Powerups(this, 3));
             ScrollingVelocity = new Vector2(-1, 0); //make the scene automatically scroll "left"
             // 15 s at 60 updates per second is 900 updates.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver() {

@@ -38,7 +38,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-1, 0);
 
             // Counts ticks, so 15 seconds at 60 updates per second, 900 ticks.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

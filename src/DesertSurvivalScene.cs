@@ -82,7 +82,7 @@ namespace WagonAdventure
             vultures = new Vultures(this, INITIAL_VULTURE_P);
             Components.Add(vultures);
 
-            increaseCounter = INCREASE_TIME * 60;
+            increaseCounter = INCREASE_TIME * Game.TICKS_PER_SECOND;
 
             Song = SONG;
         }
@@ -94,7 +94,7 @@ namespace WagonAdventure
 
             if (increaseCounter == 0)
             {
-                increaseCounter = INCREASE_TIME * 60;
+                increaseCounter = INCREASE_TIME * Game.TICKS_PER_SECOND;
                 // Each check happens before adding, so a rate may exceed its cap by up to one
                 // increment due to floating-point steps.
                 if (snakes.EnemyP < MAX_SNAKE_P)

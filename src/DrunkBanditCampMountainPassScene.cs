@@ -67,7 +67,7 @@ namespace WagonAdventure
                 }
             }
 
-            messageCounter = MESSAGE_TIME * 60;
+            messageCounter = MESSAGE_TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -19,7 +19,7 @@ namespace WagonAdventure
         public const string MEMBER_LOST_MESSAGE = "When * did not return to the wagon they left without him.  Stricken with grief, they accidentally drove off a cliff.";
 
         /// <summary>
-        /// TIME is not read; counter sets the 3 seconds.
+        /// Seconds to wait before the scene continues.
         /// </summary>
         public const int TIME = 3;
 
@@ -42,7 +42,7 @@ namespace WagonAdventure
             this.PlayerCharacter.MoveCenterTo(this.PlayArea.Center);
 
             // Wait three seconds, then continue.
-            this.counter = 180;
+            this.counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

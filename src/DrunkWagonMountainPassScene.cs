@@ -11,7 +11,7 @@ namespace WagonAdventure
         : WagonScene
     {
         /// <summary>
-        /// LENGTH is not read; the countdown of 180 frames is the real length.
+        /// Length of the scene in seconds.
         /// </summary>
         public const int LENGTH = 3;
 
@@ -42,7 +42,7 @@ namespace WagonAdventure
             this.ScrollingVelocity = new Vector2(-1f, 0f);
 
             // Three seconds!
-            this.countDown = 180;
+            this.countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

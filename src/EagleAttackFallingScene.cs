@@ -33,9 +33,8 @@ namespace WagonAdventure
             Components.Add(new Eagles(this, EAGLE_P));
             ScrollingVelocity = new Vector2(0f, -3f);
 
-            // Counts frames, not seconds: 20 * Game.TICKS_PER_SECOND gives about 20 seconds of falling. This
-            // literal is written separately from LENGTH and does not read it.
-            countDown = 20 * Game.TICKS_PER_SECOND;
+            // Counts frames, not seconds: about 20 seconds of falling.
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

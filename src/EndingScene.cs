@@ -34,7 +34,7 @@ namespace WagonAdventure
 			// The player starts at the exact centre of the play area.
 			PlayerCharacter.MoveCenterTo(PlayArea.Center);
 			textRenderer = new TextRenderer(Game.Content);
-			countDown = 60 * LENGTH;
+			countDown = Game.TICKS_PER_SECOND * LENGTH;
 		}
 
 		/// <summary>

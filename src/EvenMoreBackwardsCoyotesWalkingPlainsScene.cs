@@ -39,7 +39,7 @@ namespace WagonAdventure
       this.Components.Add(new Coyotes(this, COYOTE_P));
       this.Components.Add(new Powerups(this, 3));
       this.Components.Add(new RainStorm(this, RAIN_P));
-      this.counter = 15 * 60;
+      this.counter = TIME * Game.TICKS_PER_SECOND;
     }
 
     public override void GameOver()

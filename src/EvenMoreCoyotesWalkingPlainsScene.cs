@@ -48,7 +48,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
 
             // Fifteen seconds at 60 updates a second gives 900 updates.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

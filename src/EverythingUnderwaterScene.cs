@@ -42,7 +42,7 @@ namespace WagonAdventure
             Components.Add(new JellyFishes(this, JELLYFISH_P));
             Components.Add(new Powerups(this, 3));
             // Counts frames, so 20 seconds at 60 updates per second gives 1200 ticks.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

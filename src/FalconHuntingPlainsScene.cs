@@ -41,7 +41,7 @@ namespace WagonAdventure
 
       ScrollingVelocity = new Vector2(-0.25f, 0);
 
-      counter = 60 * TIME;
+      counter = Game.TICKS_PER_SECOND * TIME;
     }
 
     public override void GameOver()

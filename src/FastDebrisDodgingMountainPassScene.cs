@@ -29,7 +29,7 @@ namespace WagonAdventure
             // Twice the usual scroll speed of the other mountain-pass scenes.
             ScrollingVelocity = new Microsoft.Xna.Framework.Vector2(-2.0f, 0);
             // Seconds times 60 ticks, so 15 gives 900 updates.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

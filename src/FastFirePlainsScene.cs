@@ -37,7 +37,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-2.0f, 0.0f);
 
             // 15 seconds gives 900 ticks.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

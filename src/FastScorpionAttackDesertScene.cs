@@ -28,7 +28,7 @@ namespace WagonAdventure
             // Scrolls twice as fast as the forest and rafting scenes, which also doubles the
             // scroll-scaled spawn chance.
             ScrollingVelocity = new Vector2(-2, 0);
-            counter = 60 * TIME;
+            counter = Game.TICKS_PER_SECOND * TIME;
         }
 
         public override void GameOver()

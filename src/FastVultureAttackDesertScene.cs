@@ -38,7 +38,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-2.0f, 0.0f);
 
             // 20 seconds gives 1200 ticks.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -39,7 +39,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-1.0f, 0.0f);
 
             // 10 seconds at 60 frames per second gives 600 ticks.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

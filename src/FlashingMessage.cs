@@ -38,7 +38,7 @@ namespace WagonAdventure
             // Sizes the box to the text; an empty message gives a negative width.
             this.Bounds = new BoundingRectangle(this.Bounds.X, this.Bounds.Y, TextRenderer.CHARACTER_WIDTH * message.Length + TextRenderer.INTER_CHARACTER_WIDTH * (message.Length - 1), TextRenderer.CHARACTER_HEIGHT);
 
-            this.counter = 60 * FlashingMessage.TIME;
+            this.counter = Game.TICKS_PER_SECOND * FlashingMessage.TIME;
 
             this.beepSound = this.Game.LoadSound(FlashingMessage.BEEP_SOUND);
         }
@@ -46,7 +46,7 @@ namespace WagonAdventure
         public override void Update(ControlState state)
         {
             // Beeps on the first update (180 at the start) and then once a second.
-            if (this.counter % 60 == 0)
+            if (this.counter % Game.TICKS_PER_SECOND == 0)
             {
                 this.Game.PlaySound(this.beepSound);
             }

@@ -47,7 +47,7 @@ namespace WagonAdventure
       counter.MoveCenterTo(new Vector2(Game.TitleSafeArea.Center.X, Game.TitleSafeArea.Max.Y - counter.Bounds.Height/2));
       BackgroundObjects.Add(counter);      
 
-      increaseCounter = INCREASE_BEARS_TIME*60;
+      increaseCounter = INCREASE_BEARS_TIME * Game.TICKS_PER_SECOND;
 
       Song = SONG;
     }
@@ -61,7 +61,7 @@ namespace WagonAdventure
       if (increaseCounter == 0 &&
           bears.EnemyP < MAX_BEAR_P)
       {
-        increaseCounter = INCREASE_BEARS_TIME*60;
+        increaseCounter = INCREASE_BEARS_TIME * Game.TICKS_PER_SECOND;
         bears.EnemyP += BEAR_P_INCREMENT;
       }
  

@@ -63,7 +63,7 @@ namespace WagonAdventure
 
             // Frames to wait before the offer; CheckForWin counts it down to 0 and clamps it
             // there.
-            this.counter = 180;
+            this.counter = TIME * Game.TICKS_PER_SECOND;
         }
 
 

@@ -39,7 +39,7 @@ namespace WagonAdventure {
 			sound = Game.LoadSound(win ? WIN_SOUND : GAME_OVER_SOUND);
 			
 			// This screen lasts three seconds, 180 frames, before it returns to the main menu.
-			counter = TIME * 60;
+			counter = TIME * Game.TICKS_PER_SECOND;
 			
 			Song = SONG;
 		}

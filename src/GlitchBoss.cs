@@ -65,7 +65,7 @@ namespace WagonAdventure
         /// <summary>
         /// Number of frames to wait before firing a gun.
         /// </summary>
-        public const int INITIAL_PERIOD = 60 * 1;
+        public const int INITIAL_PERIOD = 1 * Game.TICKS_PER_SECOND;
 
 
         /// <summary>

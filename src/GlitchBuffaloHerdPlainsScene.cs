@@ -33,7 +33,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-1, 0);
 
             // 900 frames, 15 seconds at 60 per second, matching TIME.
-            counter = 300 * 3;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         // === Methods ===

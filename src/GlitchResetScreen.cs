@@ -23,7 +23,7 @@ namespace WagonAdventure {
 			this.party = party;
 		
 			// Two seconds at 60 updates per second is 120 frames.
-			countdown = TIME * 60;
+			countdown = TIME * Game.TICKS_PER_SECOND;
 			
 			sprite = Game.Content.Load<Texture2D>(SPRITE);
 			sound = Game.LoadSound(SOUND);

@@ -38,7 +38,7 @@ namespace WagonAdventure
       // Scrolls left at 1/8 pixel per frame, slower than the other wagon scenes here.
       this.ScrollingVelocity = new Vector2(-1.0f / 8, 0);
       // 30 seconds * 60 frames = 1800 frames.
-      this.counter = 30 * 60;
+      this.counter = TIME * Game.TICKS_PER_SECOND;
     }
 
     public override void GameOver()

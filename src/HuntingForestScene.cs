@@ -55,7 +55,7 @@ namespace WagonAdventure
 
 
             // Counts frames; at 60 updates per second this is 15 seconds.
-            counter = 60 * TIME;
+            counter = Game.TICKS_PER_SECOND * TIME;
         }
 
         public override void GameOver()

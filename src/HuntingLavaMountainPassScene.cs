@@ -12,7 +12,7 @@ namespace WagonAdventure
         : WagonScene
     {
         /// <summary>
-        /// LENGTH is not read; countDown of 600 frames sets the 10-second run.
+        /// Length of the run in seconds.
         /// </summary>
         public const int LENGTH = 10;
 
@@ -47,7 +47,7 @@ namespace WagonAdventure
             this.Components.Add(new Powerups(this, 3));
 
             // Game ends after 10 seconds.
-            this.countDown = 600;
+            this.countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

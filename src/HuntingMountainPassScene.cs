@@ -31,7 +31,7 @@ namespace WagonAdventure
             Components.Add(new MountainHuntingCritters(this, CRITTER_P));
             Components.Add(new Powerups(this, 3));
             ScrollingVelocity = new Microsoft.Xna.Framework.Vector2(-1.0f, 0);
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -29,7 +29,7 @@ namespace WagonAdventure
             this.ScrollingVelocity = new Vector2(-3.0f, 0.0f);
 
             // Counts updates at 60 per second, so 3 seconds is 180 updates.
-            countDown = 60 * InTornadoScene.LENGTH;
+            countDown = Game.TICKS_PER_SECOND * InTornadoScene.LENGTH;
         }
 
         public override void GameOver()

@@ -57,7 +57,7 @@ namespace WagonAdventure
 
             ScrollingVelocity = new Vector2(-1, 0);
 
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
         public override void GameOver()
         {

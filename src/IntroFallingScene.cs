@@ -26,7 +26,7 @@ namespace WagonAdventure {
             PlayerCharacter.MoveCenterTo(PlayArea.Center);
             // Negative Y scroll moves scenery up, so the wagon appears to fall.
             ScrollingVelocity = new Vector2(0, -3); //make the scene automatically scroll "down"
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
             Song = SONG;
         }
 

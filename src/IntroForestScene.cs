@@ -34,7 +34,7 @@ namespace WagonAdventure
 				PlayArea.Min.Y * 1.0f / 2.0f + PlayArea.Max.Y * 1.0f / 2.0f));
 			ScrollingVelocity = new Vector2(-0.5f, 0);
 			// The countdown runs in updates at 60 per second, so 3 seconds is 180 updates.
-			countDown = 60 * LENGTH;
+			countDown = Game.TICKS_PER_SECOND * LENGTH;
 			Song = SONG;
 		}
 		

@@ -29,7 +29,7 @@ namespace WagonAdventure
             this.PlayerCharacter.MoveCenterTo(new Vector2(this.PlayArea.Min.X / 3.0f * 2.0f + this.PlayArea.Max.X / 3.0f * 1.0f, this.PlayArea.Min.Y / 2.0f + this.PlayArea.Max.Y / 2.0f));
 
             // 3 seconds at 60 updates per second is 180 updates.
-            this.counter = 60 * IntroGlitchScene.TIME;
+            this.counter = Game.TICKS_PER_SECOND * IntroGlitchScene.TIME;
         }   
      
         public override void GameOver()

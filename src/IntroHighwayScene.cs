@@ -30,7 +30,7 @@ namespace WagonAdventure
             this.ScrollingVelocity = new Vector2(-1f, 0f);
 
             // Wait three seconds, then start Traffic.
-            this.counter = 180;
+            this.counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

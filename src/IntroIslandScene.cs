@@ -39,7 +39,7 @@ namespace WagonAdventure
 			Backdrop = new IslandBackdrop(this);
 			PlayerCharacter.MoveCenterTo(PlayArea.Center);
 			// 3 seconds at 60 updates per second gives 180 updates.
-			counter = 60 * TIME;
+			counter = Game.TICKS_PER_SECOND * TIME;
 		}
 
 		public override void GameOver()

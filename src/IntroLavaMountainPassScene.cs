@@ -24,7 +24,7 @@ namespace WagonAdventure
       EnemyCharacters.Add(lf);
 
       // 3 seconds, after which the next scene is chosen by an even coin flip.
-      countDown = LENGTH*60;
+      countDown = LENGTH * Game.TICKS_PER_SECOND;
     }
 
     public override void GameOver()

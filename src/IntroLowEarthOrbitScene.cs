@@ -32,7 +32,7 @@ namespace WagonAdventure
             PlayerCharacter.MoveCenterTo(new Vector2(PlayArea.Min.X * 2.0f / 3.0f + PlayArea.Max.X * 1.0f / 3.0f, PlayArea.Min.Y * 1.0f / 2.0f + PlayArea.Max.Y * 1.0f / 2.0f));
             ScrollingVelocity = new Vector2(-0.25f, 0.0f);
             // 3 seconds at 60 frames per second gives 180 ticks.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

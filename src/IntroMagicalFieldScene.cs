@@ -36,7 +36,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-1.0f, 0.0f);
 
             // 180 ticks at 60 updates per second.
-            countDown = 3 * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -33,7 +33,7 @@ namespace WagonAdventure
 			ScrollingVelocity = new Vector2(-1, 0);
 			
 			// 3 seconds at 60 updates per second, which is 180 updates.
-			countDown = LENGTH * 60;
+			countDown = LENGTH * Game.TICKS_PER_SECOND;
 			
 			Song = SONG;
 		}

@@ -25,7 +25,7 @@ namespace WagonAdventure
             PlayerCharacter.MoveCenterTo(new Vector2(PlayArea.Min.X * 2f / 3f + PlayArea.Max.X * 1f / 3f, PlayArea.Min.Y * 1f / 2f + PlayArea.Max.Y * 1f / 2f));
             ScrollingVelocity = new Vector2(-1, 0);
             // Counted in frames at 60 per second, so 3 seconds are 180 calls to CheckForWin.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
             Song = SONG;
         }
 

@@ -32,7 +32,7 @@ namespace WagonAdventure
             Backdrop = new PyramidInteriorBackdrop(this);
             PlayerCharacter.MoveCenterTo(PlayArea.Center);
             // 3 seconds at 60 updates per second gives 180 ticks.
-            countDown = 3 * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         /// <summary>

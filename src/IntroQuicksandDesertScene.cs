@@ -19,7 +19,7 @@ namespace WagonAdventure
         public const string MEMBER_LOST_MESSAGE = "When * did not return to the wagon they decided to carry on without him.";
 
         /// <summary>
-        /// TIME is not read; the 180-frame counter is the real delay.
+        /// Seconds to wait before the scene ends.
         /// </summary>
         public const int TIME = 3;
 
@@ -29,7 +29,7 @@ namespace WagonAdventure
             : base(game, emigrantParty, partyMember)
         {
             // Wait three seconds, then end.
-            this.counter = 180;
+            this.counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

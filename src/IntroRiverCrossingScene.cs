@@ -35,7 +35,7 @@ namespace WagonAdventure
             Backdrop = new RiverCrossingBackdrop(this);
             PlayerCharacter.MoveCenterTo(PlayArea.Center);
             // 180 calls is three seconds, matching TIME, before the decision is offered.
-            counter = 180;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

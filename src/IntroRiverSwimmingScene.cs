@@ -26,7 +26,7 @@ namespace WagonAdventure
             Backdrop = new RiverCrossingBackdrop(this);
             PlayerCharacter.MoveCenterTo(PlayArea.Center);
 
-            counter = 60 * 3;
+            counter = TIME * Game.TICKS_PER_SECOND;
 
             Song = SONG;
         }

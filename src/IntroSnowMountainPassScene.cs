@@ -24,7 +24,7 @@ namespace WagonAdventure
       ScrollingVelocity = new Vector2(-1, 0);
 
       // 2 seconds at 60 updates per second, counted down in CheckForWin.
-      countDown = LENGTH*60;
+      countDown = LENGTH * Game.TICKS_PER_SECOND;
     }
 
     public override void GameOver()

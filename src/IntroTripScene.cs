@@ -22,7 +22,7 @@ namespace WagonAdventure {
             : base(game, emigrantParty, member) {
 			Backdrop = new MushroomTripBackdrop(this);
 			PlayerCharacter.MoveCenterTo(new Vector2((PlayArea.Min.X * 1 / 2) + (PlayArea.Max.X * 1 / 2), (PlayArea.Min.Y * 1 / 2) + (PlayArea.Max.Y * 1 / 2)));
-			counter = TIME * 60;
+			counter = TIME * Game.TICKS_PER_SECOND;
 		}
 
 		public override void GameOver() {

@@ -24,7 +24,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-2, 0);
 
             // 3 seconds times 60 frames gives 180 update frames before the lava scene starts.
-            countDown = 60 * LENGTH;
+            countDown = Game.TICKS_PER_SECOND * LENGTH;
         }
 
         public override void GameOver()

@@ -44,7 +44,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
 
             // 20 seconds, counted in frames.
-            countDown = 20 * Game.TICKS_PER_SECOND;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

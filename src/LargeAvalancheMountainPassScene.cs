@@ -26,7 +26,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
             ScrollingVelocity = new Vector2(-1, 0);
             // 15 seconds at 60 frames per second is 900 frames.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -41,7 +41,7 @@ namespace WagonAdventure {
             ScrollingVelocity = new Vector2(-0.5f, 0f);
 
             // 60 updates per second
-            counter = TIME*60;
+            counter = TIME * Game.TICKS_PER_SECOND;
 
         }
 

@@ -53,7 +53,7 @@ namespace WagonAdventure
       Components.Add(new Powerups(this, 3));
 
       // Set the counter
-      counter = 60 * TIME;
+      counter = Game.TICKS_PER_SECOND * TIME;
     }
 
     public override void GameOver()

@@ -53,7 +53,7 @@ namespace WagonAdventure
             this.Components.Add(new Powerups(this, 3));
 
             // 60 updates per second, so 600 updates.
-            countDown = 60 * LavaBombsMountainPassScene.LENGTH;
+            countDown = Game.TICKS_PER_SECOND * LavaBombsMountainPassScene.LENGTH;
         }
 
         public override void GameOver()

@@ -43,7 +43,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
 
             // 15 seconds gives 900 ticks.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

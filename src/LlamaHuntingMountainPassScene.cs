@@ -44,7 +44,7 @@ namespace WagonAdventure
       ScrollingVelocity = new Vector2(-1, 0);
 
       // 60 * 10 = 600 updates, ten seconds at 60 frames per second.
-      counter = 60 * TIME;
+      counter = Game.TICKS_PER_SECOND * TIME;
     }
 
     /// <summary>

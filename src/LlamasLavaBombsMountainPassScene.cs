@@ -33,9 +33,8 @@ namespace WagonAdventure
             Components.Add(new LavaBombs(this, BOMB_P, DISTANCE_THRESHOLD));
             Components.Add(new Powerups(this, 3));
 
-            // Hard-coded 600 frames, which is 10 seconds and the same as LENGTH; if LENGTH
-            // changes, this needs changing too.
-            countDown = 60 * 10;
+            // 600 frames, which is 10 seconds.
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -17,8 +17,7 @@ namespace WagonAdventure
         public const string MEMBER_LOST_MESSAGE = "* never returned to the wagon, so they decided to carry on without him.";
         public const double MEMORY_P = 0.025;
         /// <summary>
-        /// This TIME constant is not read here; the scene's length comes from the counter, which is
-        /// set to 1200 below.
+        /// Length of the trip in seconds.
         /// </summary>
         public const int TIME = 20;
 
@@ -34,7 +33,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
 
             // Number of CheckForWin calls before the trip ends.
-            counter = 1200;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

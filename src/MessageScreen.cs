@@ -25,7 +25,7 @@ namespace WagonAdventure
 
             // 60 frames per second.
             // Base speed is 3 words per second.
-            this.countdown = message.Split(' ').Length * 60 / this.Game.SaveState.TextSpeed;
+            this.countdown = message.Split(' ').Length * Game.TICKS_PER_SECOND / this.Game.SaveState.TextSpeed;
         }
 
         public override void Draw(SpriteBatch spriteBatch)

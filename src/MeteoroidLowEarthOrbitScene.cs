@@ -40,7 +40,7 @@ namespace WagonAdventure
 			ScrollingVelocity = new Vector2(-0.25f, 0);
 			
 			// 20 seconds at 60 updates per second, which is 1200 updates.
-			countDown = LENGTH * 60;
+			countDown = LENGTH * Game.TICKS_PER_SECOND;
 		}
 		
 		public override void GameOver()

@@ -21,7 +21,7 @@ namespace WagonAdventure {
             ScrollingVelocity = new Microsoft.Xna.Framework.Vector2(.25f, 0f);
             Components.Add(new Coyotes(this, COYOTE_P));
             Components.Add(new Powerups(this, 3));
-            counter = 60 * TIME;
+            counter = Game.TICKS_PER_SECOND * TIME;
         }
 
         public override void GameOver() {

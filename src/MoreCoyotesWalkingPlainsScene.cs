@@ -40,7 +40,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
 
             // TIME * 60 gives 900 calls, about 15 seconds at 60 fps.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -59,7 +59,7 @@ namespace WagonAdventure
                                         3));
 
             // 900 calls is 15 seconds at 60 a second, matching LENGTH.
-            countDown = 30 * 30;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

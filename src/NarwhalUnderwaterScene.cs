@@ -41,7 +41,7 @@ namespace WagonAdventure
 
             Components.Add(new Powerups(this, 3));
 
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

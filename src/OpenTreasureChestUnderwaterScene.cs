@@ -22,7 +22,7 @@ namespace WagonAdventure {
             this.weapon = weapon;
 			Backdrop = new UnderwaterBackdrop(this);
 			PlayerCharacter.MoveCenterTo(PlayArea.Center);
-			countDown = LENGTH * 60;
+			countDown = LENGTH * Game.TICKS_PER_SECOND;
 		}
 
         public override void Update(ControlState state) {

@@ -30,7 +30,7 @@ namespace WagonAdventure
             Components.Add(new PiranhaSwarms(this, SWARM_P, PIRANHA_P, NUM_PIRANHA));
             Components.Add(new Powerups(this, 3));
             // 20 seconds at 60 frames per second is 1200 frames.
-            countDown = LENGTH * 60;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

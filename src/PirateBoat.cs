@@ -59,7 +59,7 @@ namespace WagonAdventure
         /// <summary>
         /// Number of frames to wait before the first shot.
         /// </summary>
-        public const int INITIAL_PERIOD = 60 * 1;
+        public const int INITIAL_PERIOD = 1 * Game.TICKS_PER_SECOND;
 
         /// <summary>
         /// The sound the boat makes when firing.

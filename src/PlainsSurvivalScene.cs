@@ -71,7 +71,7 @@ namespace WagonAdventure
       BackgroundObjects.Add(counter);      
 
       // 15 seconds at 60 updates per second gives 900 updates before the first increase.
-      increaseCounter = INCREASE_ZOMBIES_TIME*60;
+      increaseCounter = INCREASE_ZOMBIES_TIME * Game.TICKS_PER_SECOND;
 
       Song = SONG;
     }
@@ -82,7 +82,7 @@ namespace WagonAdventure
       increaseCounter = System.Math.Max(increaseCounter-1, 0);
       if (increaseCounter == 0)
       {
-        increaseCounter = INCREASE_ZOMBIES_TIME*60;
+        increaseCounter = INCREASE_ZOMBIES_TIME * Game.TICKS_PER_SECOND;
         // The check happens before the add, so a rate can pass its max by up to one step, for
         // example 0.01 rising in 0.005 steps ends at 0.05.
         if (zombies.EnemyP < MAX_ZOMBIE_P)

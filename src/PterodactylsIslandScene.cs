@@ -31,7 +31,7 @@ namespace WagonAdventure
             Components.Add(new Pterodactyls(this, PTERODACTYL_P));
             Components.Add(new Powerups(this, 3));
             // 900 frames, 15 seconds at 60 per second, matching TIME.
-            counter = 900;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         // === Methods

@@ -40,7 +40,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 3));
             ScrollingVelocity = new Vector2(-1, 0);
             // 20 seconds at 60 updates per second.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -22,7 +22,7 @@ namespace WagonAdventure
     /// <summary>
     /// Frames between heals: 5 * 60 / 5 = 60, which gives up to five heals over the scene.
     /// </summary>
-    public const int PERIOD = TIME * 60 / 5;
+    public const int PERIOD = TIME * Game.TICKS_PER_SECOND / 5;
 
     public const int MAX_DAYS = 10;
 
@@ -36,7 +36,7 @@ namespace WagonAdventure
       : base(game, emigrantParty)
     {
       this.sound = this.Game.LoadSound(SOUND);
-      this.counter = TIME * 60;
+      this.counter = TIME * Game.TICKS_PER_SECOND;
       foreach (var m in this.EmigrantParty.PartyMembers)
       {
         if (!m.Dead && m.Disease != null)

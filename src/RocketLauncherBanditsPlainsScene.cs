@@ -12,8 +12,7 @@ namespace WagonAdventure
     public const string GAME_OVER_MESSAGE = "Their journey ended there.  The bandits took *'s clothes and left his naked corpse to rot.";
     public const string MEMBER_LOST_MESSAGE = "* did not return to the wagon, so they left without him.";
     /// <summary>
-    /// TIME is not read anywhere in this class; the win delay comes from the counter set in the
-    /// constructor.
+    /// Win delay in seconds.
     /// </summary>
     public const int TIME = 10;
     public const double RAIN_P = 1;
@@ -40,9 +39,9 @@ namespace WagonAdventure
       Components.Add(new RocketLauncherBanditsOnHorses(this, BANDIT_P));
       Components.Add(new Powerups(this, 3));
 
-      // Win delay counted down once per CheckForWin call, so 10 * 60 is 600 calls, about ten
-      // seconds if called sixty times a second.
-      counter = 10 * 60;
+      // Win delay counted down once per CheckForWin call, so TIME seconds if called
+      // Game.TICKS_PER_SECOND times a second.
+      counter = TIME * Game.TICKS_PER_SECOND;
     }
 
     // Go to the game over screen when the game is over

@@ -28,8 +28,7 @@ namespace WagonAdventure
         public const int MAX_DAYS = 10;
 
         /// <summary>
-        /// Frames left before the scene moves on; it starts at 180 in the constructor and does not
-        /// use LENGTH.
+        /// Frames left before the scene moves on; it starts at LENGTH seconds in the constructor.
         /// </summary>
         private int countDown;
 
@@ -43,7 +42,7 @@ namespace WagonAdventure
             // Puts the player one third of the way across the play area and centred vertically.
             PlayerCharacter.MoveCenterTo(new Vector2((2 * PlayArea.Min.X + 1 * PlayArea.Max.X) / 3, (PlayArea.Min.Y + PlayArea.Max.Y) / 2));
             ScrollingVelocity = new Vector2(-0.25f, 0);
-            countDown = 180;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()
@@ -136,7 +135,7 @@ namespace WagonAdventure
             Components.Add(wolves);
             // 60 times INCREASE_TIME; at 60 updates a second this is one difficulty step every 15
             // seconds.
-            increaseCounter = 60*INCREASE_TIME;
+            increaseCounter = Game.TICKS_PER_SECOND * INCREASE_TIME;
             Song = SONG;
         }
 
@@ -146,7 +145,7 @@ namespace WagonAdventure
             // speed go up by one step.
             increaseCounter = Math.Max(increaseCounter-1, 0);
             if (increaseCounter == 0) {
-                increaseCounter = 60*INCREASE_TIME;
+                increaseCounter = Game.TICKS_PER_SECOND * INCREASE_TIME;
                 // From 0.05 in steps of 0.0125 the check stops raising the chance after 16 steps,
                 // at about 0.25; floating-point error can let one more step through.
                 if (wolves.EnemyP < MAX_WOLVES_P)

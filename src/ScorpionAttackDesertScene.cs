@@ -30,7 +30,7 @@ namespace WagonAdventure
 
             ScrollingVelocity = new Vector2(-1.0f, 0.0f);
             // 20 × 60 = 1200 updates before the branch.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -400,7 +400,7 @@ namespace WagonAdventure
       if (this.songChangeTimer == 0)
       {
         // 2 * 60 seconds * 60 frames = 7200 frames.
-        this.songChangeTimer = ShuffleMode.TIME_PER_SONG * 60;
+        this.songChangeTimer = ShuffleMode.TIME_PER_SONG * Game.TICKS_PER_SECOND;
         this.songIndex++;
         this.songIndex %= this.songs.Count;
         this.Game.PlaySong(this.songs[this.songIndex]);

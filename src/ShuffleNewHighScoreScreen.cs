@@ -16,7 +16,7 @@ namespace WagonAdventure
         /// TIME is in seconds; the constructor multiplies it by 60 to get a frame count, so 180 /
         /// 60 gives 3 seconds, or 180 update frames.
         /// </summary>
-        public const int TIME = 180 / 60;
+        public const int TIME = 180 / Game.TICKS_PER_SECOND;
         public const string NEW_SCORE_SOUND = "Sounds/congratulationsvoice";
         public const string GAME_OVER_SOUND = "Sounds/gameovervoice";
         public const string NEW_SCORE_MESSAGE = "New High Score!";
@@ -45,7 +45,7 @@ namespace WagonAdventure
                 newHighScore = true;
             }
             sound = Game.LoadSound(newHighScore ? NEW_SCORE_SOUND : GAME_OVER_SOUND);
-            counter = 60 * TIME;
+            counter = Game.TICKS_PER_SECOND * TIME;
             Song = SONG;
         }
 

@@ -48,7 +48,7 @@ namespace WagonAdventure
 			Components.Add(new Powerups(this, 3));
  			ScrollingVelocity = new Vector2(-1, 0);
 			// 10 seconds at 60 updates per second gives 600 updates.
-			countDown = 60 * LENGTH;
+			countDown = Game.TICKS_PER_SECOND * LENGTH;
 		}
 
 		public override void GameOver()

@@ -29,7 +29,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-1, 0);
 
             // TIME is 15 seconds counted in updates, assuming 60 updates per second, giving 900.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -28,7 +28,7 @@ namespace WagonAdventure
 
             ScrollingVelocity = new Vector2(-1.0f, 0.0f);
             // Counter counts updates: 15 × 60 = 900, or 15 seconds at 60 updates per second.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

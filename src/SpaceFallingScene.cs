@@ -33,7 +33,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(0f, -3f);
 
             // 3 * Game.TICKS_PER_SECOND frames, which is a three-second fall.
-            countDown = 3 * Game.TICKS_PER_SECOND;
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

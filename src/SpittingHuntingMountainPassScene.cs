@@ -12,7 +12,7 @@ namespace WagonAdventure
         public const double CRITTER_P = 0.04;
 
         /// <summary>
-        /// TIME is not read; the counter of 900 frames sets the length.
+        /// Length of the scene in seconds.
         /// </summary>
         public const int TIME = 15;
 
@@ -39,7 +39,7 @@ namespace WagonAdventure
             this.ScrollingVelocity = new Vector2(-1f, 0f);
 
             // Fifteen seconds.
-            this.counter = 900;
+            this.counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -30,7 +30,7 @@ namespace WagonAdventure
       : base(game)
     {
       // Two seconds at 60 updates per second.
-      countdown = TIME * 60;
+      countdown = TIME * Game.TICKS_PER_SECOND;
 
       // Load sprite
       sprite = Game.Content.Load<Texture2D>(SPRITE);

@@ -39,7 +39,7 @@ namespace WagonAdventure
             this.ScrollingVelocity = new Vector2(-1.0f, 0.0f);
 
             // 10 seconds at 60 updates per second is 600 updates.
-            this.counter = 60 * SquirrelHuntingForestScene.TIME;
+            this.counter = Game.TICKS_PER_SECOND * SquirrelHuntingForestScene.TIME;
         }   
      
         public override void GameOver()

@@ -79,7 +79,7 @@ namespace WagonAdventure
             Powerups.Add(powerups[2]);
             
 
-            messageCounter = 60 * MESSAGE_TIME;
+            messageCounter = Game.TICKS_PER_SECOND * MESSAGE_TIME;
         }
 
         public override void Update(ControlState state)

@@ -138,21 +138,21 @@ namespace WagonAdventure
                 Game.TitleSafeArea.Min.Y + BUFFER),
                 Color.White, modeTitle);
 
-            // Each star is gold when bestTime reaches its multiple of ONE_STAR_SECONDS squared.
+            // Each star is gold when bestTime, in frames, reaches its star's seconds.
             // For example, star 1 needs 3600.
-            Color color = bestTime >= 1 * ONE_STAR_SECONDS * ONE_STAR_SECONDS ? Color.Gold : Color.Gray;
+            Color color = bestTime >= ONE_STAR_SECONDS * Game.TICKS_PER_SECOND ? Color.Gold : Color.Gray;
             // The stars sit at 1/4, 2/4 and 3/4 of the width, 3/8 of the height up from the
             // bottom.
             spriteBatch.Draw(star, new Vector2(Game.TitleSafeArea.Min.X +
                 Game.TitleSafeArea.Width * 1.0f / 4 - star.Width / 2,
                 Game.TitleSafeArea.Max.Y - Game.TitleSafeArea.Height * 3.0f / 8 - star.Height / 2), color);
 
-            color = bestTime >= 2 * ONE_STAR_SECONDS * ONE_STAR_SECONDS ? Color.Gold : Color.Gray;
+            color = bestTime >= TWO_STAR_SECONDS * Game.TICKS_PER_SECOND ? Color.Gold : Color.Gray;
             spriteBatch.Draw(star, new Vector2(Game.TitleSafeArea.Min.X + 
                 Game.TitleSafeArea.Width * 2.0f / 4 - star.Width / 2, 
                 Game.TitleSafeArea.Max.Y - Game.TitleSafeArea.Height * 3.0f / 8 - star.Height / 2), color);
 
-            color = bestTime >= 3 * ONE_STAR_SECONDS * ONE_STAR_SECONDS ? Color.Gold : Color.Gray;
+            color = bestTime >= THREE_STAR_SECONDS * Game.TICKS_PER_SECOND ? Color.Gold : Color.Gray;
             spriteBatch.Draw(star, new Vector2(Game.TitleSafeArea.Min.X + 
                 Game.TitleSafeArea.Width * 3.0f / 4 - star.Width / 2, 
                 Game.TitleSafeArea.Max.Y - Game.TitleSafeArea.Height * 3.0f / 8 - star.Height / 2), color);

@@ -40,7 +40,7 @@ namespace WagonAdventure
         public override void Update(ControlState state)
         {
             // play sound every minute
-            if (counter != 0 && (counter % (60 * 60) == 0))
+            if (counter != 0 && (counter % (60 * Game.TICKS_PER_SECOND) == 0))
                 Game.PlaySound(beepSound);
 
             counter++;

@@ -65,7 +65,7 @@ namespace WagonAdventure {
 			sound =
 				Game.LoadSound(newBestTime ? NEW_TIME_SOUND : GAME_OVER_SOUND);
 			
-			counter = TIME * 60;
+			counter = TIME * Game.TICKS_PER_SECOND;
 			
 			Song = SONG;
 		}
@@ -82,7 +82,7 @@ namespace WagonAdventure {
 					// The golden wagon unlocks when exactly five saved scores are at least 180
 					// seconds, which is 10800 frames; the unlock shows only on the run that brings
 					// the count to five.
-					if (Game.SaveState.SurvivalScores.Count(x => { return x.Time >= 180 * 60; }) == 5) {
+					if (Game.SaveState.SurvivalScores.Count(x => { return x.Time >= SurvivalHighScoreScreen.THREE_STAR_SECONDS * Game.TICKS_PER_SECOND; }) == SurvivalMenuScreen.NUM_MODES) {
 						// The save runs only when the scores changed; otherwise the screen goes
 						// straight to the table.
 						SwitchTo = new SaveScreen(this, new WagonUnlockScreen(

@@ -50,7 +50,7 @@ namespace WagonAdventure
             centerMessage.MoveCenterTo(Game.TitleSafeArea.Center);
             bottomMessage = new TextBox(Game, new BoundingRectangle(Game.TitleSafeArea.X + BUFFER, Game.TitleSafeArea.Max.Y - TextRenderer.CHARACTER_HEIGHT - BUFFER, Game.TitleSafeArea.Width - BUFFER * 2, TextRenderer.CHARACTER_HEIGHT), "survival mode.");
 
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
             sound = Game.LoadSound(SOUND);
         }
 

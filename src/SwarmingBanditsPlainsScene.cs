@@ -52,7 +52,7 @@ namespace WagonAdventure
             Components.Add(new RifleBanditsOnHorses(this, BANDIT_P));
             Components.Add(new Powerups(this, 3));
             // 15 seconds at 60 updates per second gives 900 ticks.
-            counter = 15 * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace WagonAdventure
             
             // 180 calls at 60 a second is three seconds, matching TIME, counted only after the
             // sword is taken.
-            counter = 180;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

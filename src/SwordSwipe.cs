@@ -60,8 +60,8 @@ namespace WagonAdventure
             {
                 FlipHorizontally = true;
             }
-            // Lifetime in frames at about 60 per second: 0.1 / 0.0167 rounds to 6 frames.
-            counter = (int)Math.Round(TIME / 0.01666666667);
+            // Lifetime in frames at about 60 per second: 0.1 * 60 rounds to 6 frames.
+            counter = (int)Math.Round(TIME * Game.TICKS_PER_SECOND);
         }
 
 

@@ -13,7 +13,7 @@ namespace WagonAdventure {
 			BackgroundObjectLayer layer)
 			: base(scene, sprite, position, layer) {
 			// Removes itself after 15 seconds, 900 frames.
-			countDown = TIME * 60;
+			countDown = TIME * Game.TICKS_PER_SECOND;
 		}
 
 		public override void Update(ControlState state) {

@@ -10,7 +10,7 @@ namespace WagonAdventure
     /// </summary>
     public class TextSpeedSelector : MenuItem
     {
-        public const int PERIOD = 60/4;
+        public const int PERIOD = Game.TICKS_PER_SECOND / 4;
         public const string CHANGE_SOUND = "Sounds/beep";
         public const string CANT_CHANGE_SOUND = "Sounds/beepbeeplow";
 

@@ -28,7 +28,7 @@ namespace WagonAdventure
 
             // 60 * 3 is 180 calls, about three seconds when CheckForWin runs once per frame at 60
             // fps.
-            counter = 60 * 3;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

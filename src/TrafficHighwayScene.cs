@@ -37,7 +37,7 @@ namespace WagonAdventure
       this.Components.Add(new Powerups(this, 3));
       // Scrolls left at 1 pixel per frame.
       this.ScrollingVelocity = new Vector2(-1, 0);
-      this.counter = 900;
+      this.counter = TIME * Game.TICKS_PER_SECOND;
     }
 
     public override void GameOver()

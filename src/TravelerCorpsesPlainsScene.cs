@@ -56,7 +56,7 @@ namespace WagonAdventure
 
             Components.Add(new RainStorm(this, RAIN_P));
 
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -75,7 +75,7 @@ namespace WagonAdventure
             Components.Add(narwhals);
 
             // Counts in update frames, at 60 per second; 15 seconds gives 900 frames.
-            increaseCounter = 60 * INCREASE_TIME;
+            increaseCounter = Game.TICKS_PER_SECOND * INCREASE_TIME;
 
             Song = SONG;
         }
@@ -86,7 +86,7 @@ namespace WagonAdventure
 
             if (increaseCounter == 0)
             {
-                increaseCounter = 60 * INCREASE_TIME;
+                increaseCounter = Game.TICKS_PER_SECOND * INCREASE_TIME;
 
                 // The check happens before the add, so a value can end one step above its cap if
                 // the steps do not land on it exactly. Swarms go 0.0025 to 0.0125 in 8 steps.

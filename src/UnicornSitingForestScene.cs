@@ -49,7 +49,7 @@ namespace WagonAdventure
             EnemyCharacters.Add(u);
 
             // 3 seconds at 60 updates per second gives 180 ticks.
-            messageCounter = 3 * 60;
+            messageCounter = MESSAGE_TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

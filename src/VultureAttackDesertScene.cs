@@ -39,7 +39,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-1f, 0);
 
             // TIME * 60 gives 1200 calls, about 20 seconds at 60 fps.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -32,7 +32,7 @@ namespace WagonAdventure
             PlayerCharacter.MoveCenterTo(PlayArea.Center);
             healSound = Game.LoadSound(HEAL_SOUND);
             // Counted in updates, assuming 60 updates per second: 5 s = 300 updates.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -61,7 +61,7 @@ namespace WagonAdventure
             this.button = new WagonTypeButton(Game, Vector2.Zero, type);
             this.button.MoveCenterTo(Game.TitleSafeArea.Center);
             // 4 seconds at 60 updates per second gives 240 ticks.
-            counter = 4 * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
             sound = Game.LoadSound(SOUND);
         }
 

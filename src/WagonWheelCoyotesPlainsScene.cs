@@ -48,7 +48,7 @@ namespace WagonAdventure
             Components.Add(new Powerups(this, 1));
 
             // TIME is in seconds; with 60 updates a second that is 900 updates.
-            counter = TIME * 60;
+            counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

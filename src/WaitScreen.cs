@@ -20,7 +20,7 @@ namespace WagonAdventure
 			this.previous = previous;
 			this.next = next;
 			// Seconds are converted to updates at 60 per second, so 1.5 seconds gives 90 updates.
-			counter = (int)Math.Round(time * 60);
+			counter = (int)Math.Round(time * Game.TICKS_PER_SECOND);
 		}
 		
 		public override void Update(ControlState controlState)

@@ -16,7 +16,7 @@ namespace WagonAdventure {
             PlayerCharacter.MoveCenterTo(new Microsoft.Xna.Framework.Vector2((2 * PlayArea.Min.X + 1 * PlayArea.Max.X) / 3, (PlayArea.Min.Y + PlayArea.Max.Y) / 2));
             ScrollingVelocity = new Microsoft.Xna.Framework.Vector2(-.25f, 0f);
             // 60 times TIME frames, about 3 seconds at 60 updates a second.
-            counter = 60 * TIME;
+            counter = Game.TICKS_PER_SECOND * TIME;
         }
 
         public override void GameOver() {

@@ -36,7 +36,7 @@ namespace WagonAdventure
             this.PlayerCharacter.MoveCenterTo(this.PlayArea.Center);
 
             // Wait three seconds, then start.
-            this.counter = 180;
+            this.counter = TIME * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

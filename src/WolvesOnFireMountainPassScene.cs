@@ -29,7 +29,7 @@ namespace WagonAdventure
       Components.Add(new Powerups(this, powerups: 3));
 
       // 10 seconds, or 600 win checks.
-      countDown = LENGTH*60;
+      countDown = LENGTH * Game.TICKS_PER_SECOND;
     }
 
     public override void GameOver()
