@@ -38,7 +38,7 @@ namespace WagonAdventure
         {
             // Retried every tick until the guide joins: the party must hold fewer than 3 members
             // and have at least numHides food.
-            if (guide != null && EmigrantParty.PartyMembers.Count < 3 && EmigrantParty.FoodSupply.Amount >= numHides)
+            if (guide != null && EmigrantParty.PartyMembers.Count < EmigrantParty.MAX_PARTY_MEMBERS && EmigrantParty.FoodSupply.Amount >= numHides)
             {
                 EmigrantParty.FoodSupply.Amount -= numHides;
                 EmigrantParty.PartyMembers.Add(guide);

@@ -572,7 +572,7 @@ namespace WagonAdventure
             // This centers a HUD strip 126 pixels wide at the top of the title-safe area. For
             // example, a safe area 1152 pixels wide starting at X 64 puts the strip at X 577.
             Vector2 position = new Vector2(
-                safe.X + (this.Game.TitleSafeArea.Width - 126) / 2.0f, this.Game.TitleSafeArea.Y);
+                safe.X + (this.Game.TitleSafeArea.Width - EmigrantParty.DISPLAY_WIDTH) / 2.0f, this.Game.TitleSafeArea.Y);
             // The party is moved every frame because it is drawn as the HUD, not at a world
             // position.
             this.EmigrantParty.MoveTo(position);

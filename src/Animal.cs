@@ -154,7 +154,7 @@ namespace WagonAdventure
                 Sprite = counter < ROAR_LENGTH ? roarSprite : sprite;
                 // Volleys fire at counter 30, 20, 10 and 0; the 0 volley comes on the frame the
                 // stop ends and the move begins.
-                if (counter <= 30 && (counter % BULLET_PERIOD == 0))
+                if (counter <= ROAR_LENGTH && (counter % BULLET_PERIOD == 0))
                 {
                     // At half health or less (15 of 30) each volley has 16 bullets instead of 8.
                     int numBullets = Health <= HEALTH / 2 ? 2 * BULLETS : BULLETS;

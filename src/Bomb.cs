@@ -33,7 +33,7 @@ namespace WagonAdventure
         public const int AMMO = 1;
 
         public Bomb(Game game)
-            : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound("Sounds/explosion"), AMMO, FIRE_PERIOD)
+            : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound(SOUND), AMMO, FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE), SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);
             FrontView = new WeaponView(game.Content.Load<Texture2D>(FRONT_SPRITE), FRONT_HANDLE_POSITION, FRONT_BARREL_POSITION);

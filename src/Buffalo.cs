@@ -32,9 +32,9 @@ namespace WagonAdventure
         public const string SPRITE = "Graphics/buffalo";
 
         /// <summary>
-        /// Loads the same path as SPRITE, so the two must be kept in step; it gives 1 food.
+        /// It gives 1 food.
         /// </summary>
-        public Buffalo(ActionScene scene, Vector2 position) : base(scene, scene.Game.Content.Load<Texture2D>("Graphics/buffalo"), position, 1)
+        public Buffalo(ActionScene scene, Vector2 position) : base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, 1)
         {
             ScrollWithScene = true;
             // Added to the scroll, so a buffalo moves left slightly faster than the ground.

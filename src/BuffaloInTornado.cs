@@ -16,7 +16,7 @@ namespace WagonAdventure
         public const int FOOD_AMOUNT = 1;
 
         public BuffaloInTornado(ActionScene scene, Vector2 position)
-            : base(scene, scene.Game.Content.Load<Texture2D>(BuffaloInTornado.SPRITE), position, 1)
+            : base(scene, scene.Game.Content.Load<Texture2D>(BuffaloInTornado.SPRITE), position, FOOD_AMOUNT)
         {
             this.ScrollWithScene = true;
 

@@ -27,7 +27,7 @@ namespace WagonAdventure
 
         // constructor
         public BurningTree(ActionScene scene, Vector2 position) :
-            base(scene, scene.Game.Content.Load<Texture2D>("Graphics/burningtreea"), position, BackgroundObjectLayer.BACK)
+            base(scene, scene.Game.Content.Load<Texture2D>(SPRITE_A), position, BackgroundObjectLayer.BACK)
         {
             ScrollWithScene = true;
             spriteA = Sprite;

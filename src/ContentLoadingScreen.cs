@@ -44,7 +44,7 @@ namespace WagonAdventure {
 			
 			// The percent moves in steps of 10: with 25 files and 13 loaded, round(5.2) = 5 gives
 			// 50%. An empty folder makes the division 0/0.
-			int percent = LOAD_PER_FRAME *
+			int percent = 10 *
 				((int) Math.Round(curIndex * 10.0 / toLoad.Count));
 			string message = String.Format("{0:0}%", percent);
 			Vector2 offset = new Vector2(

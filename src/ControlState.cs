@@ -185,8 +185,8 @@ namespace WagonAdventure
 			{
 				// The scale maps window pixels onto a 160x90 virtual screen, using the tighter
 				// axis. For a 1280x720 window it is 0.125.
-				float scale = 160.0f / game.Window.ClientBounds.Width;
-				scale = Math.Min(90.0f / game.Window.ClientBounds.Height, scale);
+				float scale = (float)Game.DISPLAY_WIDTH / game.Window.ClientBounds.Width;
+				scale = Math.Min((float)Game.DISPLAY_HEIGHT / game.Window.ClientBounds.Height, scale);
 
 				Vector2 movement = new Vector2(
 						(mouseState.X - game.Window.ClientBounds.Width / 2) * scale,
@@ -201,8 +201,8 @@ namespace WagonAdventure
 					result.MousePosition.Y = Math.Max(result.MousePosition.Y, 0);
 
 					// The virtual cursor is clamped to the 160x90 virtual screen.
-					result.MousePosition.X = Math.Min(result.MousePosition.X, 160);
-					result.MousePosition.Y = Math.Min(result.MousePosition.Y, 90);
+					result.MousePosition.X = Math.Min(result.MousePosition.X, Game.DISPLAY_WIDTH);
+					result.MousePosition.Y = Math.Min(result.MousePosition.Y, Game.DISPLAY_HEIGHT);
 				}
 
 				Mouse.SetPosition(game.Window.ClientBounds.Width / 2,

@@ -18,7 +18,7 @@ namespace WagonAdventure
         public const float SPEED = 1.0f;
 
         public Crow(ActionScene scene, Vector2 position, float speed)
-            : base(scene, scene.Game.Content.Load<Texture2D>(Crow.SPRITE), position, 1)
+            : base(scene, scene.Game.Content.Load<Texture2D>(Crow.SPRITE), position, FOOD_AMOUNT)
         {
             this.ScrollWithScene = false;
 

@@ -69,9 +69,9 @@ namespace WagonAdventure
             counter.MoveCenterTo(new Vector2(Game.TitleSafeArea.Center.X, Game.TitleSafeArea.Max.Y - counter.Bounds.Height / 2.0f));
             BackgroundObjects.Add(counter);
             
-            // Passing -1 here, where timed stages pass a small count, is the one difference in how
+            // Passing INFINITE here, where timed stages pass a small count, is the one difference in how
             // powerups are set up.
-            Components.Add(new Powerups(this, -1));
+            Components.Add(new Powerups(this, WagonAdventure.Powerups.INFINITE));
 
             snakes = new Snakes(this, INITIAL_SNAKE_P);
             Components.Add(snakes);

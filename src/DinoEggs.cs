@@ -49,7 +49,7 @@ namespace WagonAdventure {
         /// Creates a new DinoEggs weapon.
         /// </summary>
         public DinoEggs(Game game, bool finiteAmmo)
-            : base(game, game.Content.Load<Texture2D>("Graphics/dinoeggpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : -1, FIRE_PERIOD) {
+            : base(game, game.Content.Load<Texture2D>("Graphics/dinoeggpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : INFINITE_AMMO, FIRE_PERIOD) {
 
             hasEgg = true;
             sprite = Game.Content.Load<Texture2D>(SPRITE);

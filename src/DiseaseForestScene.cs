@@ -27,7 +27,7 @@ namespace WagonAdventure
         public override void SwitchScenes()
         {
             // Advances one to ten days, so the day count always grows between scenes.
-            EmigrantParty.Day += Game.Random.Next(10) + 1; // add random amount to make it look like this changed
+            EmigrantParty.Day += Game.Random.Next(MAX_DAYS) + 1; // add random amount to make it look like this changed
             // The trailing newline and space put the day on its own line above the message.
             String message = "Day " + EmigrantParty.Day + "\n ";
             message += EmigrantParty.FormatMessage(DiseaseForestScene.TRANSITION_MESSAGE);

@@ -27,7 +27,7 @@ namespace WagonAdventure
         public override void SwitchScenes()
         {            
             // Moves the day count ahead by 1 to 10 days.
-            EmigrantParty.Day += Game.Random.Next(10) + 1;
+            EmigrantParty.Day += Game.Random.Next(MAX_DAYS) + 1;
             // Messages start with "Day N" and a line break before the story text.
             string message = "Day " + EmigrantParty.Day + "\n ";
             message += EmigrantParty.FormatMessage(TRANSITION_MESSAGE);

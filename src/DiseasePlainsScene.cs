@@ -46,7 +46,7 @@ namespace WagonAdventure {
 				// Advances the day by 1 to 10; the glitch branch leaves Day unchanged and shows
 				// its own fixed day text instead.
 				EmigrantParty.Day +=
-					(Game.Random.Next(10) + 1);
+					(Game.Random.Next(MAX_DAYS) + 1);
 				string message = "Day " + EmigrantParty.Day + "\n ";
 				message += EmigrantParty.FormatMessage(TRANSITION_MESSAGE);
 

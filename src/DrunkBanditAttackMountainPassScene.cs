@@ -33,9 +33,7 @@ namespace WagonAdventure
       this.Components.Add(new Powerups(this, 3));
       this.ScrollingVelocity = new Vector2(-2, 0);
 
-      // The 6 here is a literal. NUM_WAVES is not used, so changing that constant alone does
-      // nothing.
-      this.bandits = new PistolBanditsOnHorses(this, 6, false);
+      this.bandits = new PistolBanditsOnHorses(this, NUM_WAVES, false);
       this.Components.Add(this.bandits);
     }
 

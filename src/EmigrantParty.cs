@@ -124,7 +124,7 @@ namespace WagonAdventure
             p = Bounds.Min;
             // Weapon slot always follows three member slots, even with fewer members, so the
             // layout stays put.
-            p.X += PartyMember.DISPLAY_WIDTH * 3 + BUFFER * 3;
+            p.X += PartyMember.DISPLAY_WIDTH * MAX_PARTY_MEMBERS + BUFFER * MAX_PARTY_MEMBERS;
             weapon.MoveTo(p);
             p.X += weapon.Bounds.Width + BUFFER;
             foodSupply.MoveTo(p);

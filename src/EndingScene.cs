@@ -52,7 +52,7 @@ namespace WagonAdventure
 				string message = EmigrantParty.FormatMessage(TRANSITION_MESSAGE);
 				// Exactly three living members unlock the survivalist wagon as well as the fancy
 				// wagon; any other count unlocks only the fancy wagon.
-				if (EmigrantParty.PartyMembers.Count(m => !m.Dead) == 3)
+				if (EmigrantParty.PartyMembers.Count(m => !m.Dead) == EmigrantParty.MAX_PARTY_MEMBERS)
 				{
 					// Each unlock screen chains to the next, ending on a winning game over screen.
 					SwitchTo = new MessageScreen(Game, message,

@@ -57,7 +57,7 @@ namespace WagonAdventure {
         /// Creates a new Falcon weapon.
         /// </summary>
         public Falcon(Game game, bool finiteAmmo)
-            : base(game,game.Content.Load<Texture2D>("Graphics/falconpowerup"), game.LoadSound(SOUND), finiteAmmo ?  FINITE_AMMO : -1, FIRE_PERIOD) {
+            : base(game,game.Content.Load<Texture2D>("Graphics/falconpowerup"), game.LoadSound(SOUND), finiteAmmo ?  FINITE_AMMO : INFINITE_AMMO, FIRE_PERIOD) {
 
             hasFalcon = true;
             release = true;

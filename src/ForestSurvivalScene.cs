@@ -37,9 +37,9 @@ namespace WagonAdventure
       Backdrop = new ForestBackdrop(this);
       PlayerCharacter.MoveCenterTo(PlayArea.Center);
 
-      Components.Add(new Powerups(this, -1));
+      Components.Add(new Powerups(this, WagonAdventure.Powerups.INFINITE));
 
-      bears = new Bears(this, INITIAL_BEAR_P, -1);
+      bears = new Bears(this, INITIAL_BEAR_P, SwarmingEnemySpawner.INFINITE);
       Components.Add(bears);
       Components.Add(new HuntingCritters(this, CRITTER_P));
 

@@ -145,7 +145,7 @@ namespace WagonAdventure
                             string acceptMessage = this.EmigrantParty.FormatMessage(WHEELS_TRANSITION_MESSAGE_A);
                             Func<Scene> acceptScene = () => { return new MessageScreen(this.Game, acceptMessage, new AcceptUpgradeScene(this.Game, this.EmigrantParty, hides, false, backdrop, next)); };
 
-                                string rejectMessage = this.EmigrantParty.FormatMessage("They decided to save their animal hides.");
+                                string rejectMessage = this.EmigrantParty.FormatMessage(WHEELS_TRANSITION_MESSAGE_B);
                             Func<Scene> rejectScene = () => { return new MessageScreen(this.Game, rejectMessage, this.next()); };
 
                             List<Func<Scene>> funcs = new List<Func<Scene>>();

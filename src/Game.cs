@@ -167,7 +167,7 @@ namespace WagonAdventure
                 try
                 {
                     // Music volume is stored on a 0 to 11 scale and mapped to 0 to 1.
-                    music.SetVolume(saveState.MusicVolume * 1f / 11f);
+                    music.SetVolume(saveState.MusicVolume * 1f / SaveState.MAX_MUSIC_VOLUME);
                 }
                 catch (Exception)
                 {

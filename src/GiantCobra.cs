@@ -41,9 +41,9 @@ namespace WagonAdventure
 
             this.ScrollWithScene = true;
 
-            // First shot lands between FIRE_PERIOD and 2*FIRE_PERIOD-1 updates in, so several
+            // First shot lands FIRE_PERIOD plus up to FIRE_PERIOD_NOISE-1 updates in, so several
             // cobras don't fire in lockstep.
-            this.fireCounter = this.Game.Random.Next(GiantCobra.FIRE_PERIOD) + GiantCobra.FIRE_PERIOD;
+            this.fireCounter = this.Game.Random.Next(GiantCobra.FIRE_PERIOD_NOISE) + GiantCobra.FIRE_PERIOD;
 
             fireSound = scene.Game.LoadSound(GiantCobra.FIRE_SOUND);
         }
@@ -106,7 +106,7 @@ namespace WagonAdventure
                 this.Scene.EnemyBullets.Add(venom);
 
                 // Next shot again comes 60 to 119 updates later.
-                this.fireCounter = GiantCobra.FIRE_PERIOD + this.Game.Random.Next(GiantCobra.FIRE_PERIOD);
+                this.fireCounter = GiantCobra.FIRE_PERIOD + this.Game.Random.Next(GiantCobra.FIRE_PERIOD_NOISE);
             }
 
             base.Update(state);

@@ -132,9 +132,8 @@ namespace WagonAdventure
                     float length = distance.Length();
                     if (length != 0) {
                         // Scaling by the inverse length makes the direction a unit vector, so the
-                        // aimed bullet's speed is 1, equal to AIMED_BULLET_SPEED even though that
-                        // constant is not read.
-                        distance *= 1f / length;
+                        // aimed bullet's speed is AIMED_BULLET_SPEED.
+                        distance *= AIMED_BULLET_SPEED / length;
                         GlitchBullet bullet = new GlitchBullet(Scene, Vector2.Zero,
                                                                distance);
                         bullet.MoveCenterTo(Bounds.Center);

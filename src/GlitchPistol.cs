@@ -34,7 +34,7 @@ namespace WagonAdventure
 
 
         public GlitchPistol(Game game, bool finiteAmmo)
-            : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound(SOUND), finiteAmmo?FINITE_AMMO : -1, MIN_FIRE_PERIOD)
+            : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound(SOUND), finiteAmmo?FINITE_AMMO : INFINITE_AMMO, MIN_FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE), SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);
             FrontView = new WeaponView(game.Content.Load<Texture2D>(FRONT_SPRITE), FRONT_HANDLE_POSITION, FRONT_BARREL_POSITION);
@@ -63,8 +63,8 @@ namespace WagonAdventure
                 // A zero direction would divide by zero when normalized, so no bullet is made.
                 if (direction.Length() == 0)
                     return;
-                // Normalized, then given speed 2 for enemy shots and 3 for the player's.
-                direction = direction * (firedByEnemy ? 2 : 3) / direction.Length();
+                // Normalized, then given the enemy's or the player's bullet speed.
+                direction = direction * (firedByEnemy ? ENEMY_BULLET_SPEED : BULLET_SPEED) / direction.Length();
                 GlitchBullet gb = new GlitchBullet(scene, position,direction);
                 gb.MoveCenterTo(position);
                 if (firedByEnemy)

@@ -28,7 +28,7 @@ namespace WagonAdventure
             if (Game.Random.NextDouble() < SWORD_P * EmigrantParty.WagonType.RareEventMultiplier)
             {
                 // A sword day skips 1 to 10 days, the same range as MAX_DAYS.
-                EmigrantParty.Day += Game.Random.Next(10) + 1;
+                EmigrantParty.Day += Game.Random.Next(MAX_DAYS) + 1;
                 PartyMember member = EmigrantParty.RandomAliveMember();
 
                 string message = "Day " + EmigrantParty.Day + "\n ";

@@ -28,7 +28,7 @@ namespace WagonAdventure
       if (base.CanTrade())
       {
         // Give health only while some member is below 4
-        return EmigrantParty.PartyMembers.Any(p => p.Health < 4);
+        return EmigrantParty.PartyMembers.Any(p => p.Health < PartyMember.MAX_HEALTH);
       }
       else
       {

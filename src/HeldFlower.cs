@@ -32,8 +32,8 @@ namespace WagonAdventure
         public const int FIRE_PERIOD = 40;
 
         public HeldFlower(Game game)
-            : base(game, game.Content.Load<Texture2D>("Graphics/flowerpowerup"),
-                   game.LoadSound("Sounds/flower"), -1, FIRE_PERIOD)
+            : base(game, game.Content.Load<Texture2D>(ICON_SPRITE),
+                   game.LoadSound(SOUND), INFINITE_AMMO, FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE),
                                               SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);

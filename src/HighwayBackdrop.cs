@@ -76,7 +76,7 @@ namespace WagonAdventure
             for (float x = Game.DisplayArea.X; x < Game.DisplayArea.Max.X; x++) {
                 if (Game.Random.NextDouble() > 0.975) {
                     BackgroundObject tree = new Tree(Scene, Vector2.Zero);
-                    tree.MoveTo(new Vector2(x, Scene.PlayArea.Min.Y - 3f -
+                    tree.MoveTo(new Vector2(x, Scene.PlayArea.Min.Y - DIRT_HEIGHT -
                                                tree.Bounds.Height));
                     Scene.BackgroundObjects.Add(tree);
                     x += tree.Bounds.Width - 1;
@@ -116,7 +116,7 @@ namespace WagonAdventure
                 tree.MoveTo(new Vector2(Scene.ScrollingVelocity.X <= 0f ?
                                             Scene.PlayArea.Max.X :
                                             -tree.Bounds.Width,
-                                        Scene.PlayArea.Min.Y - 3f -
+                                        Scene.PlayArea.Min.Y - DIRT_HEIGHT -
                                             tree.Bounds.Height));
                 // A tree is skipped if it would overlap any background object, including lines or
                 // the sun.

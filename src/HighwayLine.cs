@@ -13,7 +13,7 @@ namespace WagonAdventure
 
         // constructor
         public HighwayLine(ActionScene scene, Vector2 position) :
-            base(scene, scene.Game.Content.Load<Texture2D>("Graphics/highwayline"), position, BackgroundObjectLayer.BACK)
+            base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, BackgroundObjectLayer.BACK)
         { 
             // The line moves with the scene so it scrolls along with the ground.
             ScrollWithScene = true;

@@ -75,7 +75,7 @@ namespace WagonAdventure
             {
                 // Only parties with fewer than three members can gain a guide, and then only on
                 // half of those calls.
-                if (EmigrantParty.PartyMembers.Count < 3 &&
+                if (EmigrantParty.PartyMembers.Count < EmigrantParty.MAX_PARTY_MEMBERS &&
                     Game.Random.Next(2) == 0)
                 {
                     // Advances the day by 1 to MAX_DAYS; Next(10) + 1 gives a value from 1 to 10.

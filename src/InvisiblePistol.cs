@@ -27,7 +27,7 @@ namespace WagonAdventure
 		/// The -1 goes to the base as its ammunition argument, and the gun can fire once every 20
 		/// updates.
 		/// </summary>
-		public InvisiblePistol(Game game) : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound(SOUND), -1, FIRE_PERIOD)
+		public InvisiblePistol(Game game) : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound(SOUND), INFINITE_AMMO, FIRE_PERIOD)
 		{
 			SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE),
 				SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);

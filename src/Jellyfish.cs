@@ -59,10 +59,10 @@ namespace WagonAdventure
                 counter = (moveDown ? MOVE_DOWN_TICKS : MOVE_UP_TICKS);
                 Sprite = (moveDown ? spriteA : spriteB);
             }
-            // Both phases drift left at DOWN_SPEED, which has the same value as LEFT_SPEED.
+            // Both phases drift left at LEFT_SPEED.
             // Sinking is 0.25 down per frame for 2 seconds and rising is 0.5 up per frame for 1
             // second, so each cycle nets zero vertical movement.
-            Velocity = (moveDown ? new Vector2(-DOWN_SPEED, UP_SPEED - DOWN_SPEED) : new Vector2(-DOWN_SPEED, -UP_SPEED));
+            Velocity = (moveDown ? new Vector2(-LEFT_SPEED, DOWN_SPEED) : new Vector2(-LEFT_SPEED, -UP_SPEED));
 
             base.Update(controlState);
 

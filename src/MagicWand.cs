@@ -37,7 +37,7 @@ namespace WagonAdventure
         /// An ammo count of -1 is passed when ammo is not finite.
         /// </summary>
         public MagicWand(Game game, bool finiteAmmo)
-            : base(game, game.Content.Load<Texture2D>("Graphics/rainbowpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : -1, FIRE_PERIOD)
+            : base(game, game.Content.Load<Texture2D>("Graphics/rainbowpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : INFINITE_AMMO, FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE), SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);
             FrontView = new WeaponView(game.Content.Load<Texture2D>(FRONT_SPRITE), FRONT_HANDLE_POSITION, FRONT_BARREL_POSITION);

@@ -110,7 +110,7 @@ namespace WagonAdventure
                     // already been copied into SaveState.
                     results.Add(this);
                     SwitchTo = new ConfirmationDialogScreen(Game, 
-                        "You've mapped more than one action to the same button.  That might make it hard to play the game.", options, results);
+                        KeyMappingButton.CONFLICT_MESSAGE, options, results);
                 }
                 else
                 {

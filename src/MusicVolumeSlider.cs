@@ -52,7 +52,7 @@ namespace WagonAdventure
             // also change the volume.
             if (this.counter == 0 && state.MenuDirection.X != 0 && this.Selected && Math.Abs(state.MenuDirection.X) > Math.Abs(state.MenuDirection.Y))
             {
-                if (state.MenuDirection.X > 0 && this.Game.SaveState.MusicVolume < 11)
+                if (state.MenuDirection.X > 0 && this.Game.SaveState.MusicVolume < SaveState.MAX_MUSIC_VOLUME)
                 {
                     this.Game.SaveState.MusicVolume += 1;
                     this.Game.PlaySound(this.changesound);
@@ -102,7 +102,7 @@ namespace WagonAdventure
 
             if (this.Selected && this.Game.SaveState.UseMouse && state.MouseFocus && state.MousePressed && rb.Contains(state.MousePosition))
             {
-                if (this.Game.SaveState.MusicVolume < 11)
+                if (this.Game.SaveState.MusicVolume < SaveState.MAX_MUSIC_VOLUME)
                 {
                     this.Game.SaveState.MusicVolume += 1;
                     this.Game.PlaySound(this.changesound);
@@ -127,7 +127,7 @@ namespace WagonAdventure
             // Zero-padded so the value always fills the two digit cells between the arrows.
             this.Game.TextRenderer.Draw(spriteBatch, this.Bounds.Min + new Vector2((TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) * (MusicVolumeSlider.LABEL.Length + 1), 0), Color.White, string.Format("{0:00}", Game.SaveState.MusicVolume));
 
-            this.Game.TextRenderer.Draw(spriteBatch, this.Bounds.Min + new Vector2((TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) * (MusicVolumeSlider.LABEL.Length + 3), 0), this.Game.SaveState.MusicVolume < 11 ? Color.White : Color.Gray, ">");
+            this.Game.TextRenderer.Draw(spriteBatch, this.Bounds.Min + new Vector2((TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) * (MusicVolumeSlider.LABEL.Length + 3), 0), this.Game.SaveState.MusicVolume < SaveState.MAX_MUSIC_VOLUME ? Color.White : Color.Gray, ">");
         }
     }
 }

@@ -96,7 +96,7 @@ namespace WagonAdventure
             Weapon = new NinjaStars(Game, false);
             // The first shot comes after 60 to 119 updates. Later shots use the same range, set
             // after firing.
-            fireCounter = Game.Random.Next(FIRE_PERIOD) + FIRE_PERIOD_NOISE;
+            fireCounter = FIRE_PERIOD + Game.Random.Next(FIRE_PERIOD_NOISE);
             fireSound = scene.Game.LoadSound(FIRE_SOUND);
         }
 

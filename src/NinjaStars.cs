@@ -39,7 +39,7 @@ namespace WagonAdventure
         /// </summary>
         public NinjaStars(Game game, bool finiteAmmo)
             : base(game, game.Content.Load<Texture2D>("Graphics/ninjastarpowerup"),
-                   game.LoadSound("Sounds/arrow"), finiteAmmo ? FINITE_AMMO : -1, FIRE_PERIOD)
+                   game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : INFINITE_AMMO, FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE),
                                               SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);

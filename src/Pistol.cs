@@ -32,7 +32,7 @@ namespace WagonAdventure
         public const int ENEMY_BULLET_SPEED = 2;
 
         public Pistol(Game game)
-            : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound(SOUND), -1, FIRE_PERIOD)
+            : base(game, game.Content.Load<Texture2D>(POWERUP_ICON), game.LoadSound(SOUND), INFINITE_AMMO, FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE), SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);
             FrontView = new WeaponView(game.Content.Load<Texture2D>(FRONT_SPRITE), FRONT_HANDLE_POSITION, FRONT_BARREL_POSITION);

@@ -52,18 +52,18 @@ namespace WagonAdventure
       Backdrop = new NightPlainsBackdrop(this);
       PlayerCharacter.MoveCenterTo(PlayArea.Center);
 
-      Components.Add(new Powerups(this, -1));
+      Components.Add(new Powerups(this, WagonAdventure.Powerups.INFINITE));
 
-      zombies = new Zombies(this, INITIAL_ZOMBIE_P, -1);
+      zombies = new Zombies(this, INITIAL_ZOMBIE_P, SwarmingEnemySpawner.INFINITE);
       Components.Add(zombies);
 
-      zombieBuffalos = new ZombieTurkeys(this, INITIAL_ZOMBIE_TURKEY_P, -1);
+      zombieBuffalos = new ZombieTurkeys(this, INITIAL_ZOMBIE_TURKEY_P, SwarmingEnemySpawner.INFINITE);
       Components.Add(zombieBuffalos);
 
-      zombieTurkeys = new ZombieBuffalos(this, INITIAL_ZOMBIE_BUFFALO_P, -1);
+      zombieTurkeys = new ZombieBuffalos(this, INITIAL_ZOMBIE_BUFFALO_P, SwarmingEnemySpawner.INFINITE);
       Components.Add(zombieTurkeys);
 
-      buffalos = new AngryBuffaloHerd(this, -1, BUFFALO_P);
+      buffalos = new AngryBuffaloHerd(this, AngryBuffaloHerd.INFINITE, BUFFALO_P);
       Components.Add(buffalos);
 
       counter = new SurvivalModeCounter(this, Vector2.Zero);

@@ -36,7 +36,7 @@ namespace WagonAdventure
 
                 if(device != null && device.IsConnected)
                 {
-                    result = device.BeginOpenContainer("WagonAdventure", null, null);
+                    result = device.BeginOpenContainer(StorageSelectionScreen.CONTAINER_NAME, null, null);
                     result.AsyncWaitHandle.WaitOne();
                     // Storage container
                     Microsoft.Xna.Framework.Storage.StorageContainer container = device.EndOpenContainer(result);
@@ -46,7 +46,7 @@ namespace WagonAdventure
                     if(container != null)
                     {
                         // Check if the file exists
-                        if (!container.FileExists("save.xml"))
+                        if (!container.FileExists(StorageSelectionScreen.SAVE_FILE))
                         {
                             container.Dispose();
                             // On first run with no save file, the game defaults to full screen at
@@ -56,7 +56,7 @@ namespace WagonAdventure
                         }
                         else
                         {
-                            System.IO.Stream stream = container.OpenFile("save.xml", System.IO.FileMode.Open);
+                            System.IO.Stream stream = container.OpenFile(StorageSelectionScreen.SAVE_FILE, System.IO.FileMode.Open);
                             System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(SaveState));
                             System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
                             // DTDs and external resolution are disabled, so the save file cannot

@@ -26,7 +26,7 @@ namespace WagonAdventure {
         private bool aimed;
 
         public Pterodactyl(ActionScene scene, Vector2 position)
-        : base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, 1) {
+        : base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, FOOD_AMOUNT) {
             // The flight path is in screen space and does not scroll with the scene.
             ScrollWithScene = false;
             aimed = false;

@@ -13,7 +13,7 @@ namespace WagonAdventure
 
         // constructor
         public PyramidEntrance(ActionScene scene, Vector2 position) :
-            base(scene, scene.Game.Content.Load<Texture2D>("Graphics/pyramidentrance"), position, BackgroundObjectLayer.BACK)
+            base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, BackgroundObjectLayer.BACK)
         { }
     }
 }

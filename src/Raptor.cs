@@ -37,7 +37,7 @@ namespace WagonAdventure {
         bool lunge;
 
         public Raptor(ActionScene scene, Vector2 position)
-        : base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, 1) {
+        : base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, FOOD_AMOUNT) {
             ScrollWithScene = true;
             lunge = false;
             Health = HEALTH;

@@ -43,8 +43,8 @@ namespace WagonAdventure
 
         public override void SwitchScenes()
         {
-            // Random.Next(10) + 1 skips 1 to 10 days.
-            this.EmigrantParty.Day += this.Game.Random.Next(10) + 1; // 1-10 days have passed.
+            // Random.Next(MAX_DAYS) + 1 skips 1 to 10 days.
+            this.EmigrantParty.Day += this.Game.Random.Next(MAX_DAYS) + 1; // 1-10 days have passed.
             string message = "Day " + this.EmigrantParty.Day + "\n ";
 
             message += this.EmigrantParty.FormatMessage(TRANSITION_MESSAGE);

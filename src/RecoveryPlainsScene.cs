@@ -37,7 +37,7 @@ namespace WagonAdventure
             if (this.Game.Random.Next(2) == 0)
             {
                 // Trading post.
-                this.EmigrantParty.Day += this.Game.Random.Next(10) + 1;
+                this.EmigrantParty.Day += this.Game.Random.Next(MAX_DAYS) + 1;
                 string message = "Day " + this.EmigrantParty.Day + "\n ";
                 message += this.EmigrantParty.FormatMessage(TRANSITION_MESSAGE);
                 FurTraderPrices prices = new FurTraderPrices();

@@ -87,7 +87,7 @@ namespace WagonAdventure
       this.counter--;
       // Heals once every 60 frames until Health reaches 4. This reads member, so it depends on the
       // scene having been switched away from when no one was sick.
-      if ((this.counter % PERIOD) == 0 && this.member.Health < 4)
+      if ((this.counter % PERIOD) == 0 && this.member.Health < PartyMember.MAX_HEALTH)
       {
         this.member.Heal();
         this.Game.PlaySound(this.sound);

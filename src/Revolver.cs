@@ -33,7 +33,7 @@ namespace WagonAdventure
         private int bulletsInBarrell;
 
         public Revolver(Game game, bool finiteAmmo) :
-            base(game, game.Content.Load<Texture2D>("Graphics/revolverpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : -1, FIRE_PERIOD)
+            base(game, game.Content.Load<Texture2D>("Graphics/revolverpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : INFINITE_AMMO, FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE),
                 SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);

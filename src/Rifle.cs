@@ -30,7 +30,7 @@ namespace WagonAdventure {
             : base(
 			game,
 			game.Content.Load<Texture2D>("Graphics/riflepowerup"),
-			game.LoadSound("Sounds/ak"),
+			game.LoadSound(SOUND),
 			AMMO,
 			FIRE_PERIOD) {
 			SideView = new WeaponView(

@@ -80,7 +80,7 @@ namespace WagonAdventure
         /// </summary>
         public virtual void ExplodeIntoDust()
         {
-            SprayDust(30);
+            SprayDust(PARTICLE_AMOUNT);
         }
         
         public override void Die(DamageType state)

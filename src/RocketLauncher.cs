@@ -38,7 +38,7 @@ namespace WagonAdventure
         public RocketLauncher(Game game) :
             base(game,
                 game.Content.Load<Texture2D>("Graphics/rocketlauncherpowerup"),
-                game.LoadSound("Sounds/rocketlauncher"),
+                game.LoadSound(SOUND),
                 AMMO,
                 FIRE_PERIOD)
         {

@@ -42,7 +42,7 @@ namespace WagonAdventure
 
         // constructor
         public Saucer(ActionScene scene, Vector2 position) :
-            base(scene, scene.Game.Content.Load<Texture2D>("Graphics/saucer"), position)
+            base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position)
         {
             // save ourselves some trouble
             ScrollWithScene = false;

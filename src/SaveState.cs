@@ -306,7 +306,7 @@ namespace WagonAdventure
     // Restrict invalid values as a safety measure against tampering.
     public void Sanitize()
     {
-      if (defaultNames == null || defaultNames.Count != 3)
+      if (defaultNames == null || defaultNames.Count != EmigrantParty.MAX_PARTY_MEMBERS)
       {
         // A list of the wrong size is replaced with an empty one, not padded, so later code must
         // cope with zero names.
@@ -320,14 +320,14 @@ namespace WagonAdventure
           // A null name becomes a placeholder string.
           defaultNames[i] = "Null";
         }
-        else if (defaultNames[i].Length > 12)
+        else if (defaultNames[i].Length > NameEditingScreen.MAX_LENGTH)
         {
           // Names are cut to at most 12 characters.
-          defaultNames[i] = defaultNames[i].Substring(0, 12);
+          defaultNames[i] = defaultNames[i].Substring(0, NameEditingScreen.MAX_LENGTH);
         }
       }
 
-      if (defaultFaces == null || defaultFaces.Count != 3)
+      if (defaultFaces == null || defaultFaces.Count != EmigrantParty.MAX_PARTY_MEMBERS)
       {
         defaultFaces = new List<int>();
       }
@@ -341,7 +341,7 @@ namespace WagonAdventure
         }
       }
 
-      if (defaultMale == null || defaultMale.Count != 3)
+      if (defaultMale == null || defaultMale.Count != EmigrantParty.MAX_PARTY_MEMBERS)
       {
         // The gender list must also hold exactly three entries or it is emptied.
         defaultMale = new List<bool>();
@@ -356,7 +356,7 @@ namespace WagonAdventure
       if (unlockedWagons.Count == 0)
       {
         // An empty list gets a default entry so wagon selection always has a choice.
-        unlockedWagons.Add("The standard.");
+        unlockedWagons.Add(StandardWagonType.NAME);
       }
 
       if (unlockedSurvival == null)

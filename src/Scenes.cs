@@ -128,10 +128,10 @@ namespace WagonAdventure
             counter.MoveCenterTo(new Vector2(Game.TitleSafeArea.Center.X, Game.TitleSafeArea.Max.Y - counter.Bounds.Height/2));
             BackgroundObjects.Add(counter);
             
-            // -1 is passed where the other scenes pass a count of 3.
-            Components.Add(new Powerups(this, -1));
+            // INFINITE is passed where the other scenes pass a count of 3.
+            Components.Add(new Powerups(this, WagonAdventure.Powerups.INFINITE));
 
-            wolves = new Wolves(this, INITIAL_WOLVES_P, -1);
+            wolves = new Wolves(this, INITIAL_WOLVES_P, Wolves.INFINITE);
             Components.Add(wolves);
             // 60 times INCREASE_TIME; at 60 updates a second this is one difficulty step every 15
             // seconds.

@@ -104,7 +104,7 @@ namespace WagonAdventure
                     // screen.
                     targets.Add(new SaveScreen(this, returnScene));
                     targets.Add(this);
-                    SwitchTo = new ConfirmationDialogScreen(Game, "You've mapped more than one action to the same button.  That might make it hard to play the game.", options, targets);
+                    SwitchTo = new ConfirmationDialogScreen(Game, KeyMappingButton.CONFLICT_MESSAGE, options, targets);
                     return;
                 }
                 else

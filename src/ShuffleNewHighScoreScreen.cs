@@ -63,9 +63,9 @@ namespace WagonAdventure
             {
                 if (newHighScore)
                 {
-                    // Scores of 50 or more also go through the wagon unlock screen before the high
-                    // score table.
-                    if (score >= 50)
+                    // Scores of RandomWagonType.DAYS_CUTOFF or more also go through the wagon unlock
+                    // screen before the high score table.
+                    if (score >= RandomWagonType.DAYS_CUTOFF)
                     {
                         SwitchTo = new SaveScreen(this, new WagonUnlockScreen(Game, new RandomWagonType(Game), new ShuffleHighScoreScreen(Game, score)));
                     }

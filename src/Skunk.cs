@@ -48,7 +48,7 @@ namespace WagonAdventure
 			}
 			
 			Remove = true;
-			SprayBlood(40);
+			SprayBlood(BLOOD_AMOUNT);
 			Game.PlaySound(DeathSound);
 			// The corpse faces the way the skunk was moving.
 			SkunkCorpse corpse = new SkunkCorpse(Scene, Vector2.Zero, Velocity.X < 0);

@@ -46,7 +46,7 @@ namespace WagonAdventure
 
           // When exactly three members are alive, Bigfoot always follows; otherwise a coin flip
           // picks between the two scenes.
-          if (EmigrantParty.PartyMembers.Count(a => !a.Dead) != 3 && Game.Random.Next(2) == 1)
+          if (EmigrantParty.PartyMembers.Count(a => !a.Dead) != EmigrantParty.MAX_PARTY_MEMBERS && Game.Random.Next(2) == 1)
             SwitchTo = new MessageScreen(Game, text, new MemberPickupMountainPassScene(Game, EmigrantParty, manWhoStayed));
           else
             SwitchTo = new MessageScreen(Game, text, new BigfootMountainPassScene(Game, EmigrantParty, manWhoStayed));

@@ -37,7 +37,7 @@ namespace WagonAdventure
         public const string SOUND = "Sounds/arrow";
 
         /// <summary>
-        /// With finiteAmmo the sword gets this many uses; otherwise -1 is passed as the ammo count.
+        /// With finiteAmmo the sword gets this many uses; otherwise INFINITE_AMMO is passed.
         /// </summary>
         public const int FINITE_AMMO = 25;
         public const int FIRE_PERIOD = 20;
@@ -58,7 +58,7 @@ namespace WagonAdventure
         private WeaponView backHoldingView;
 
         public Sword(Game game, bool finiteAmmo)
-            : base(game, game.Content.Load<Texture2D>("Graphics/swordpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : -1, FIRE_PERIOD)
+            : base(game, game.Content.Load<Texture2D>("Graphics/swordpowerup"), game.LoadSound(SOUND), finiteAmmo ? FINITE_AMMO : INFINITE_AMMO, FIRE_PERIOD)
         {
             SideView = new WeaponView(game.Content.Load<Texture2D>(SIDE_SPRITE), SIDE_HANDLE_POSITION, SIDE_BARREL_POSITION);
             // The holding views are kept so Update can restore them after a swipe swaps the public

@@ -16,7 +16,7 @@ namespace WagonAdventure
         /// </summary>
         /// <param name="scene">The scene that we're in.</param>
         public SwordPickup(ActionScene scene, Vector2 position) :
-            base(scene, scene.Game.Content.Load<Texture2D>("Graphics/sword"), position, new Sword(scene.Game, false))
+            base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, new Sword(scene.Game, false))
         { }
     }
 }

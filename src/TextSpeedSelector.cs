@@ -39,7 +39,7 @@ namespace WagonAdventure
             text = "Text Speed: <";
             // TextSpeed runs from 2 to 5, so subtracting 2 gives indices 0 to 3 into LABELS.
             // Update keeps the value within this range.
-            text += LABELS[(int)Game.SaveState.TextSpeed - 2];
+            text += LABELS[Game.SaveState.TextSpeed - SaveState.MIN_TEXT_SPEED];
             text += ">";
             // The width is each character plus one gap between each pair of characters, with no
             // trailing gap.
@@ -54,13 +54,13 @@ namespace WagonAdventure
             // once. Mostly vertical input is left to the menu.
             if (counter == 0 && state.MenuDirection.X != 0 && Selected && Math.Abs(state.MenuDirection.X) > Math.Abs(state.MenuDirection.Y) && Selected)
             {
-                if (state.MenuDirection.X > 0 && Game.SaveState.TextSpeed < 5)
+                if (state.MenuDirection.X > 0 && Game.SaveState.TextSpeed < SaveState.MAX_TEXT_SPEED)
                 {
                     Game.SaveState.TextSpeed++;
                     Game.PlaySound(changesound);
                     UpdateText();
                 }
-                else if (state.MenuDirection.X < 0 && Game.SaveState.TextSpeed > 2)
+                else if (state.MenuDirection.X < 0 && Game.SaveState.TextSpeed > SaveState.MIN_TEXT_SPEED)
                 {
                     Game.SaveState.TextSpeed--;
                     Game.PlaySound(changesound);
@@ -84,7 +84,7 @@ namespace WagonAdventure
             BoundingRectangle leftBoundsRectangle = new BoundingRectangle(Bounds.Min.X + left * (TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) - TextRenderer.INTER_CHARACTER_WIDTH, Bounds.Min.Y - 1, TextRenderer.CHARACTER_WIDTH + 2 * TextRenderer.INTER_CHARACTER_WIDTH, TextRenderer.CHARACTER_HEIGHT + 2);
             if (Selected && Game.SaveState.UseMouse && state.MouseFocus && state.MousePressed && leftBoundsRectangle.Contains(state.MousePosition))
             {
-                if (Game.SaveState.TextSpeed > 2)
+                if (Game.SaveState.TextSpeed > SaveState.MIN_TEXT_SPEED)
                 {
                     Game.SaveState.TextSpeed--;
                     Game.PlaySound(changesound);
@@ -99,7 +99,7 @@ namespace WagonAdventure
             BoundingRectangle rightBoundsRectangle = new BoundingRectangle(Bounds.Min.X + right * (TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) - TextRenderer.INTER_CHARACTER_WIDTH, Bounds.Min.Y - 1, TextRenderer.CHARACTER_WIDTH + 2 * TextRenderer.INTER_CHARACTER_WIDTH, TextRenderer.CHARACTER_HEIGHT + 2);
             if (Selected && Game.SaveState.UseMouse && state.MouseFocus && state.MousePressed && rightBoundsRectangle.Contains(state.MousePosition))
             {
-                if (Game.SaveState.TextSpeed < 5)
+                if (Game.SaveState.TextSpeed < SaveState.MAX_TEXT_SPEED)
                 {
                     Game.SaveState.TextSpeed++;
                     Game.PlaySound(changesound);
@@ -121,12 +121,12 @@ namespace WagonAdventure
             // The arrows are drawn separately so that each one can be grayed out at its limit,
             // while the label stays white.
             Game.TextRenderer.Draw(spriteBatch, Bounds.Min + new Vector2((TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) * left, 0),
-                Game.SaveState.TextSpeed > 2 ? Color.White : Color.Gray, "<");
+                Game.SaveState.TextSpeed > SaveState.MIN_TEXT_SPEED ? Color.White : Color.Gray, "<");
             int right = text.IndexOf(">");
             Game.TextRenderer.Draw(spriteBatch, Bounds.Min + new Vector2((TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) * (left + 1), 0),
                 Color.White, text.Substring(left + 1, right - (left + 1)));
             Game.TextRenderer.Draw(spriteBatch, Bounds.Min + new Vector2((TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) * right, 0),
-                Game.SaveState.TextSpeed < 5 ? Color.White : Color.Gray, ">");
+                Game.SaveState.TextSpeed < SaveState.MAX_TEXT_SPEED ? Color.White : Color.Gray, ">");
         }
     }
 }

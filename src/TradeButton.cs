@@ -119,9 +119,9 @@ namespace WagonAdventure
         position.X,
         position.Y + (Bounds.Height - TextRenderer.CHARACTER_HEIGHT) / 2
       );
-      // A powerupAmount of -1 is shown as 999; three digits are shown, padded with zeros, e.g. 7
+      // Infinite ammo is shown as 999; three digits are shown, padded with zeros, e.g. 7
       // becomes "007".
-      string amountStr = string.Format("{0:000}", powerupAmount == -1 ? 999 : powerupAmount);
+      string amountStr = string.Format("{0:000}", powerupAmount == Weapon.INFINITE_AMMO ? 999 : powerupAmount);
       Game.TextRenderer.Draw(spriteBatch, amountPosition, color, amountStr);
       // Skips three digit cells of width plus spacing each, matching the three-digit format.
       position.X += 3 * TextRenderer.CHARACTER_WIDTH + 3 * TextRenderer.INTER_CHARACTER_WIDTH;

@@ -46,8 +46,8 @@ namespace WagonAdventure
             }
             else
             {
-                // Losing a member costs one to three days; MAX_DAYS is not used by this step.
-                EmigrantParty.Day += Game.Random.Next(3) + 1;
+                // Losing a member costs one to three days.
+                EmigrantParty.Day += Game.Random.Next(MAX_DAYS) + 1;
                 String message = "Day " + EmigrantParty.Day + "\n ";
                 message += EmigrantParty.FormatMessage(MEMBER_LOST_MESSAGE);
                 message = PartyMember.FormatMessage(message);

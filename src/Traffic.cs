@@ -26,9 +26,9 @@ namespace WagonAdventure
                 EnemyCharacter e = new Automobile(Scene, Vector2.Zero);
                 // The play area splits into 19-pixel lanes, and the car is centred vertically in a
                 // random lane.
-                int ps = (int)Scene.PlayArea.Height / 19;
-                int index = Game.Random.Next(ps);
-                float py = Scene.PlayArea.Y + index * 19 + 9.5f - e.Bounds.Height * 0.5f;
+                int laneCount = (int)Scene.PlayArea.Height / HighwayBackdrop.LANE_WIDTH;
+                int index = Game.Random.Next(laneCount);
+                float py = Scene.PlayArea.Y + index * HighwayBackdrop.LANE_WIDTH + HighwayBackdrop.LANE_WIDTH / 2f - e.Bounds.Height * 0.5f;
                 e.MoveTo(new Vector2(Scene.PlayArea.Max.X, py));
                 // The car is dropped, not retried, if another enemy's centre is within 70 units.
                 if (!(from oc in Scene.EnemyCharacters

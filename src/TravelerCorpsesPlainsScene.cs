@@ -69,7 +69,7 @@ namespace WagonAdventure
             else
             {
                 // Next(3) + 1 adds one to three days.
-                EmigrantParty.Day += Game.Random.Next(3) + 1;
+                EmigrantParty.Day += Game.Random.Next(MAX_DAYS) + 1;
                 // The day count is shown on the first line, ahead of the story text.
                 String message = "Day " + EmigrantParty.Day + "\n ";
                 message += EmigrantParty.FormatMessage(MEMBER_LOST_MESSAGE);
@@ -93,7 +93,7 @@ namespace WagonAdventure
             if (counter == 0)
             {
 
-                EmigrantParty.Day += Game.Random.Next(3) + 1;
+                EmigrantParty.Day += Game.Random.Next(MAX_DAYS) + 1;
                 String message = "Day " + EmigrantParty.Day + "\n ";
 
                 message += EmigrantParty.FormatMessage(TRANSITION_MESSAGE);

@@ -62,8 +62,8 @@ namespace WagonAdventure
 
             BackgroundObjects.Add(counter);
 
-            // -1 is passed where the other scenes give a count.
-            Components.Add(new Powerups(this, -1));
+            // INFINITE is passed where the other scenes give a count.
+            Components.Add(new Powerups(this, WagonAdventure.Powerups.INFINITE));
             
             piranhas = new PiranhaSwarms(this, INITIAL_SWARM_P, PIRANHA_P, NUM_PIRANHA);
             Components.Add(piranhas);

@@ -21,7 +21,7 @@ namespace WagonAdventure
         /// <param name="faceLeft">Does the object face left?</param>
         /// <param name="fire">Was the troop killed by fire?</param>
         public UnionTroopCorpse(ActionScene scene, Vector2 position, bool faceLeft, bool fire) :
-            base(scene, scene.Game.Content.Load<Texture2D>("Graphics/uniontroopcorpse"), position, BackgroundObjectLayer.MIDDLE)
+            base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, BackgroundObjectLayer.MIDDLE)
         {
             // A black tint gives the burned look for troops killed by fire.
             Tint = fire ? Color.Black : Color.White;

@@ -32,8 +32,8 @@ namespace WagonAdventure {
         : base(
             game,
             game.Content.Load<Texture2D>("Graphics/uzipowerup"),
-            game.LoadSound("Sounds/ak"),
-            finiteAmmo ? FINITE_AMMO : -1,
+            game.LoadSound(SOUND),
+            finiteAmmo ? FINITE_AMMO : INFINITE_AMMO,
             FIRE_PERIOD) {
             SideView = new WeaponView(
                 game.Content.Load<Texture2D>(SIDE_SPRITE),

@@ -83,11 +83,11 @@ namespace WagonAdventure
                 }
                 // 4 is taken as full health; if the chosen member is full the other is healed, and
                 // if both are full the heal sound still plays without any effect.
-                if (healee.Health != 4)
+                if (healee.Health != PartyMember.MAX_HEALTH)
                 {
                     healee.Heal();
                 }
-                else if (other.Health != 4)
+                else if (other.Health != PartyMember.MAX_HEALTH)
                 {
                     other.Heal();
                 }

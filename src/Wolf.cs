@@ -31,7 +31,7 @@ namespace WagonAdventure
 
         // Constructor.
         public Wolf(ActionScene scene, Vector2 position) :
-            base(scene, scene.Game.Content.Load<Texture2D>("Graphics/wolf"), position, Wolf.FOOD_AMOUNT)
+            base(scene, scene.Game.Content.Load<Texture2D>(SPRITE), position, Wolf.FOOD_AMOUNT)
         {
             ScrollWithScene = true;
             Health = Wolf.HEALTH;
