@@ -104,24 +104,24 @@ namespace WagonAdventure {
 		}
 		
 		public void ExplodeIntoChunks(int number, bool burnt) {
-			// Splits the sprite into a near-square grid: number 10 gives 3 wide and round(10/3) =
-			// 3 high, so 9 chunks; the count is only approximate.
-			int numWidthwise = (int) Math.Round(Math.Sqrt(number));
+			// Splits the sprite into a near-square grid: number 10 gives 3 high and round(10/3) =
+			// 3 wide, so 9 chunks; the count is only approximate.
+			int numHeightwise = (int) Math.Round(Math.Sqrt(number));
 			// Guards against a count of 0 or a negative one, giving at least one chunk so the
 			// divisions below never divide by zero.
-			if (numWidthwise <= 0) numWidthwise = 1;
-			int numHeightwise = (int) Math.Round(((double) number) / numWidthwise);
 			if (numHeightwise <= 0) numHeightwise = 1;
-			for (int i = 0; i < numHeightwise; i++) {
-				for (int j = 0; j < numWidthwise; j++) {
+			int numWidthwise = (int) Math.Round(((double) number) / numHeightwise);
+			if (numWidthwise <= 0) numWidthwise = 1;
+			for (int i = 0; i < numWidthwise; i++) {
+				for (int j = 0; j < numHeightwise; j++) {
 					// The integer division drops the remainder, so edge pixels can be left out of
 					// every chunk.
 					BoundingRectangle chunkBounds =
 						new BoundingRectangle(
-							(i * Sprite.Width / numHeightwise),
-							(j * Sprite.Height / numWidthwise),
-							(Sprite.Width / numHeightwise),
-							(Sprite.Height / numWidthwise)
+							(i * Sprite.Width / numWidthwise),
+							(j * Sprite.Height / numHeightwise),
+							(Sprite.Width / numWidthwise),
+							(Sprite.Height / numHeightwise)
 						);
 					// Every chunk starts centred on the object's current centre.
 					Scene.BackgroundObjects.Add(

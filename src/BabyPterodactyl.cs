@@ -38,27 +38,27 @@ namespace WagonAdventure
         {
             EnemyCharacter nearest = null;
             // Squared distances are enough to compare, avoiding a square root per enemy.
-            float d = float.PositiveInfinity;
+            float nearestDistanceSquared = float.PositiveInfinity;
             foreach (EnemyCharacter c in Scene.EnemyCharacters)
             {
-                float e = Vector2.DistanceSquared(
+                float distanceSquared = Vector2.DistanceSquared(
                     this.Bounds.Center,
                     c.Bounds.Center);
-                if (nearest == null || e < d)
+                if (nearest == null || distanceSquared < nearestDistanceSquared)
                 {
                     nearest = c;
-                    d = e;
+                    nearestDistanceSquared = distanceSquared;
                 }
             }
 
             // With no enemies, or one at the same centre, the previous velocity is kept.
             if (nearest != null)
             {
-                Vector2 f = nearest.Bounds.Center - Bounds.Center;
-                float g = f.Length();
-                if (g != 0)
+                Vector2 toNearest = nearest.Bounds.Center - Bounds.Center;
+                float distance = toNearest.Length();
+                if (distance != 0)
                 {
-                    Velocity = (f * SPEED / g);
+                    Velocity = (toNearest * SPEED / distance);
                 }
             }
 

@@ -35,8 +35,8 @@ namespace WagonAdventure
 		{
 			// While invincible, the wagon alternates every 5 frames between a red tint and a
 			// normal one.
-			bool flashing = InvcibleCountown > 0 &&
-				(InvcibleCountown / 5) % 2 == 0;
+			bool flashing = InvincibleCountDown > 0 &&
+				(InvincibleCountDown / 5) % 2 == 0;
 			Color modulateColorWith = flashing ? Color.Red : Color.White;
 
 			spriteBatch.Draw(

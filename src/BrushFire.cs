@@ -104,13 +104,13 @@ namespace WagonAdventure
       // With SMOKE_P 0.25, about one update in four launches a puff.
       if (Game.Random.NextDouble() < SMOKE_P)
       {
-        // Random amount the x coordinate should be moved
-        float random = (float)Game.Random.NextDouble() * Bounds.Width + Bounds.X;
+        // Random x coordinate within the fire
+        float x = (float)Game.Random.NextDouble() * Bounds.Width + Bounds.X;
         // Launch some smoke
         Smoke smoke = new Smoke(Scene, Vector2.Zero);
         // The puff sits just above the fire's top edge, at a random x within the fire's width.
         smoke.MoveCenterTo(new Vector2(
-          random,
+          x,
           Bounds.Min.Y - smoke.Bounds.Height / 2
         ));
         Scene.BackgroundObjects.Add(smoke);

@@ -41,8 +41,8 @@ namespace WagonAdventure
             this.ScrollingVelocity = new Vector2(-2f, 0f);
 
             // Chasing the wagon.
-            LavaFlow compiledLava = new LavaFlow(this, this.PlayArea.Min, true);
-            this.EnemyCharacters.Add(compiledLava);
+            LavaFlow lava = new LavaFlow(this, this.PlayArea.Min, true);
+            this.EnemyCharacters.Add(lava);
 
             // Lava bombs dropping near the wagon.
             this.Components.Add(new LavaBombs(this, BOMB_P, DISTANCE_THRESHOLD));

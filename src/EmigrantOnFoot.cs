@@ -159,7 +159,7 @@ namespace WagonAdventure
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            bool flicker = InvcibleCountown > 0 && InvcibleCountown / FLICKER_PERIOD % 2 == 0;
+            bool flicker = InvincibleCountDown > 0 && InvincibleCountDown / FLICKER_PERIOD % 2 == 0;
             Color tint = flicker ? Color.Red : Color.White;
 
             renderer.Draw(spriteBatch, Bounds.Min, partyMember.FaceNumber, tint, FlipHorizontally);

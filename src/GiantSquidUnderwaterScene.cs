@@ -52,13 +52,13 @@ namespace WagonAdventure
 			if(EnemyCharacters.Count == 0)
 			{
 				// A living member is picked for the message and carried into the next scene.
-				PartyMember messageParty = EmigrantParty.RandomAliveMember();
+				PartyMember member = EmigrantParty.RandomAliveMember();
 				string message = EmigrantParty.FormatMessage(TRANSITION_MESSAGE);
-				message = messageParty.FormatMessage(message);
+				message = member.FormatMessage(message);
 				
 				SwitchTo = new MessageScreen(Game,
 					message,
-					new TreasureChestPickupUnderwaterScene(Game, EmigrantParty, messageParty));
+					new TreasureChestPickupUnderwaterScene(Game, EmigrantParty, member));
 			}
 		}
 	}

@@ -40,15 +40,15 @@ namespace WagonAdventure
             {
                 for (int i = 0; i < data.Length; i++)
                 {
-                    double d = Game.Random.NextDouble();
+                    double r = Game.Random.NextDouble();
                     double g = Game.Random.NextDouble();
-                    double e = Game.Random.NextDouble();
+                    double b = Game.Random.NextDouble();
 
-                    // d lies in [0,1), so each channel falls in 129..191: d=0 gives 191, d=0.5
+                    // r lies in [0,1), so each channel falls in 129..191: r=0 gives 191, r=0.5
                     // gives 159.5 cast to 159.
-                    data[i].R = (byte)(191 - 63*d);
+                    data[i].R = (byte)(191 - 63*r);
                     data[i].G = (byte)(191 - 63*g);
-                    data[i].B = (byte)(191 - 63*e);
+                    data[i].B = (byte)(191 - 63*b);
                 }
                 initialized = true;
                 // Uploaded once after the loop; data is not touched again, so later frames draw

@@ -65,12 +65,12 @@ namespace WagonAdventure
         public const string GAME_OVER_MESSAGE = "The party's journey ended there.";
         public const string SOUND = "Sounds/powerup";
         /// <summary>
-        /// Length of the scene in seconds; it is multiplied by the reduced frame rate to get
+        /// Length of the scene in seconds; it is multiplied by Game.TICKS_PER_SECOND to get
         /// frames.
         /// </summary>
         public const int TIME = 4;
         /// <summary>
-        /// Frames between heals. With TIME 4 the count starts at 4 * REDUCED_FRAME_RATE and heals
+        /// Frames between heals. With TIME 4 the count starts at 4 * Game.TICKS_PER_SECOND and heals
         /// each time it passes a multiple of 60.
         /// </summary>
         public const int PERIOD = 60;

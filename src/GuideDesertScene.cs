@@ -19,7 +19,7 @@ namespace WagonAdventure
         public const int TIME = 3; // in seconds, time where nothing happens
 
         /// <summary>
-        /// The countdown runs for TIME seconds of frames, for example 3 * FRAMES_PER_SECOND.
+        /// The countdown runs for TIME seconds of frames, for example 3 * Game.TICKS_PER_SECOND.
         /// </summary>
         int counter; // count-down until * makes his offer
         PartyMember guide;  // the one doing the barter

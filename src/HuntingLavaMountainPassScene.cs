@@ -39,8 +39,8 @@ namespace WagonAdventure
             this.ScrollingVelocity = new Vector2(-2f, 0f);
 
             // Chasing the wagon.
-            LavaFlow compiledLava = new LavaFlow(this, this.PlayArea.Min);
-            this.EnemyCharacters.Add(compiledLava);
+            LavaFlow lava = new LavaFlow(this, this.PlayArea.Min);
+            this.EnemyCharacters.Add(lava);
 
             // Pacing around the camp.
             this.Components.Add(new MountainHuntingCritters(this, CRITTER_P));

@@ -54,9 +54,9 @@ namespace WagonAdventure
                 }
                 else
                 {
-                    var travelerName = EmigrantParty.RandomAliveMember();
+                    var traveler = EmigrantParty.RandomAliveMember();
                     var message = EmigrantParty.FormatMessage(TRANSITION_MESSAGE);
-                    message = travelerName.FormatMessage(message);
+                    message = traveler.FormatMessage(message);
 
                     var desertMessage = EmigrantParty.FormatMessage(TRANSITION_MESSAGE_A);
 

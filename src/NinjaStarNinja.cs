@@ -122,9 +122,9 @@ namespace WagonAdventure
             if (state == DamageType.FIRE)
             {
                 SprayBurntBits(BLOOD_AMOUNT);
-                NinjaCorpse dog = new NinjaCorpse(Scene, Vector2.Zero, FlipHorizontally, true);
-                dog.MoveCenterTo(Bounds.Center);
-                Scene.BackgroundObjects.Add(dog);
+                NinjaCorpse corpse = new NinjaCorpse(Scene, Vector2.Zero, FlipHorizontally, true);
+                corpse.MoveCenterTo(Bounds.Center);
+                Scene.BackgroundObjects.Add(corpse);
             }
             else if (state == DamageType.LASER)
             {
@@ -138,9 +138,9 @@ namespace WagonAdventure
             else
             {
                 SprayBlood(BLOOD_AMOUNT);
-                NinjaCorpse dog = new NinjaCorpse(Scene, Vector2.Zero, FlipHorizontally, false);
-                dog.MoveCenterTo(Bounds.Center);
-                Scene.BackgroundObjects.Add(dog);
+                NinjaCorpse corpse = new NinjaCorpse(Scene, Vector2.Zero, FlipHorizontally, false);
+                corpse.MoveCenterTo(Bounds.Center);
+                Scene.BackgroundObjects.Add(corpse);
             }
         }
 

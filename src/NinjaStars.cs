@@ -74,17 +74,17 @@ namespace WagonAdventure
                     // 2.4) for the player, at speed 3.
                     direction *= (firedByEnemy ? ENEMY_BULLET_SPEED : BULLET_SPEED) / direction.Length();
 
-                    NinjaStar besoso = new NinjaStar(scene, position, direction);
+                    NinjaStar star = new NinjaStar(scene, position, direction);
 
-                    besoso.MoveCenterTo(position);
+                    star.MoveCenterTo(position);
                     // The list a star goes into decides which side it can hit.
                     if (firedByEnemy)
                     {
-                        scene.EnemyBullets.Add(besoso);
+                        scene.EnemyBullets.Add(star);
                     }
                     else
                     {
-                        scene.PlayerBullets.Add(besoso);
+                        scene.PlayerBullets.Add(star);
                     }
                 }
             }

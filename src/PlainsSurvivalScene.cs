@@ -30,13 +30,9 @@ namespace WagonAdventure
 
     public const double BUFFALO_P = 0.0015;
 
-    /// <summary>
-    /// Fields are typed by the class actually built, so zombieBuffalos holds ZombieTurkeys and
-    /// zombieTurkeys holds ZombieBuffalos, each given the other kind's initial rate.
-    /// </summary>
     private Zombies zombies;
-    private ZombieTurkeys zombieBuffalos;
-    private ZombieBuffalos zombieTurkeys;
+    private ZombieTurkeys zombieTurkeys;
+    private ZombieBuffalos zombieBuffalos;
     private AngryBuffaloHerd buffalos;
 
     private int increaseCounter;
@@ -57,11 +53,11 @@ namespace WagonAdventure
       zombies = new Zombies(this, INITIAL_ZOMBIE_P, SwarmingEnemySpawner.INFINITE);
       Components.Add(zombies);
 
-      zombieBuffalos = new ZombieTurkeys(this, INITIAL_ZOMBIE_TURKEY_P, SwarmingEnemySpawner.INFINITE);
-      Components.Add(zombieBuffalos);
-
-      zombieTurkeys = new ZombieBuffalos(this, INITIAL_ZOMBIE_BUFFALO_P, SwarmingEnemySpawner.INFINITE);
+      zombieTurkeys = new ZombieTurkeys(this, INITIAL_ZOMBIE_TURKEY_P, SwarmingEnemySpawner.INFINITE);
       Components.Add(zombieTurkeys);
+
+      zombieBuffalos = new ZombieBuffalos(this, INITIAL_ZOMBIE_BUFFALO_P, SwarmingEnemySpawner.INFINITE);
+      Components.Add(zombieBuffalos);
 
       buffalos = new AngryBuffaloHerd(this, AngryBuffaloHerd.INFINITE, BUFFALO_P);
       Components.Add(buffalos);

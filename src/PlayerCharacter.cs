@@ -38,7 +38,7 @@ namespace WagonAdventure
         /// while it lasts.
         /// </summary>
         public bool Invincible { get { return invincibleCountDown > 0; } }
-        public int InvcibleCountown { get { return invincibleCountDown; } }
+        public int InvincibleCountDown { get { return invincibleCountDown; } }
 
         public override void Update(ControlState state)
         {

@@ -126,10 +126,10 @@ namespace WagonAdventure
 
                 // Add a bullet in the scene
                 Vector2 bulletVelocity = hover ? new Vector2(0, 1f) : new Vector2(-2f, 0);
-                LaserBlast power = new LaserBlast(Scene, Vector2.Zero, bulletVelocity);
+                LaserBlast blast = new LaserBlast(Scene, Vector2.Zero, bulletVelocity);
                 // Shots start at the barrel offset from the sprite's top-left corner.
-                power.MoveCenterTo(Bounds.Min + BARREL_POSITION);
-                Scene.EnemyBullets.Add(power);
+                blast.MoveCenterTo(Bounds.Min + BARREL_POSITION);
+                Scene.EnemyBullets.Add(blast);
 
                 fireCounter = Saucer.FIRE_PERIOD + Game.Random.Next(Saucer.FIRE_PERIOD_NOISE);
             }

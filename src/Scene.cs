@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 namespace WagonAdventure
 {
     /// <summary>
-    /// A single a portion of a "larrato" or overarching storyline where every
+    /// A single a portion of a "narrative" or overarching storyline where every
     /// art and piece of dialogue is related and a particular type of player input
     /// to the environment is available.
     /// </summary>

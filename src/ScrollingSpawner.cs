@@ -110,34 +110,34 @@ namespace WagonAdventure {
             // At most one boulder per update, since only a single random draw is made.
             if (this.Game.Random.NextDouble() < p) {
                 // Randomly generate a boulder
-                FallingBoulder foo = new FallingBoulder(this.Scene, Vector2.Zero);
+                FallingBoulder boulder = new FallingBoulder(this.Scene, Vector2.Zero);
 
                 // Determine to generate it on a horizontal or vertical edget
                 if (this.Game.Random.NextDouble() < (this.Game.DisplayArea.Width / (this.Game.DisplayArea.Width + sw * this.Game.DisplayArea.Height))) {
                     // Generate a boulder on the top
-                    float x = (float)this.Game.Random.NextDouble() * (this.Game.DisplayArea.Width + foo.Bounds.Width)
-                        - foo.Bounds.Width;
+                    float x = (float)this.Game.Random.NextDouble() * (this.Game.DisplayArea.Width + boulder.Bounds.Width)
+                        - boulder.Bounds.Width;
                     // x spans from minus the boulder width up to the display width, so a boulder
                     // can enter partly over the left edge. It sits one boulder height above the
                     // top, out of view.
-                    foo.MoveTo(new Vector2(x,
-                            this.Game.DisplayArea.Min.Y - foo.Bounds.Height));
+                    boulder.MoveTo(new Vector2(x,
+                            this.Game.DisplayArea.Min.Y - boulder.Bounds.Height));
                 }
                 else {
                     // Generate a boulder on the right
-                    float y = (float)this.Game.Random.NextDouble() * (this.Game.DisplayArea.Height + foo.Bounds.Height)
-                        - foo.Bounds.Height;
+                    float y = (float)this.Game.Random.NextDouble() * (this.Game.DisplayArea.Height + boulder.Bounds.Height)
+                        - boulder.Bounds.Height;
                     // It starts just past the right edge, with y chosen the same way as x above.
-                    foo.MoveTo(new Vector2(this.Game.DisplayArea.Max.X, y));
+                    boulder.MoveTo(new Vector2(this.Game.DisplayArea.Max.X, y));
                 }
 
                 // Check for other nearby boulders
                 if (!this.Scene.EnemyBullets.Any(ob => {
                     BoundingRectangle os = ob.Bounds;
-                    return Vector2.Distance(os.Center, foo.Bounds.Center) < boulderDistanceThreshold;
+                    return Vector2.Distance(os.Center, boulder.Bounds.Center) < boulderDistanceThreshold;
                 })) {
                     // Add the boulder
-                    this.Scene.EnemyBullets.Add(foo);
+                    this.Scene.EnemyBullets.Add(boulder);
                 }
             }
 

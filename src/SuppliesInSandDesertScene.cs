@@ -40,7 +40,7 @@ namespace WagonAdventure {
     /// <summary>
     /// Flamethrower or bow?
     /// </summary>
-    private bool ak;
+    private bool flamethrower;
 
     public SuppliesInSandDesertScene(Game game,
                                      EmigrantParty emigrantParty,
@@ -52,10 +52,10 @@ namespace WagonAdventure {
       PlayerCharacter.MoveCenterTo(PlayArea.Center);
 
       // Add powerups.
-      ak = Game.Random.Next(2) == 1;
+      flamethrower = Game.Random.Next(2) == 1;
       for (int i = 0; i < NUM_GUNS; i++) {
         Powerup powerup =
-          ak ? (Powerup)new FlamethrowerPowerup(this, Vector2.Zero) :
+          flamethrower ? (Powerup)new FlamethrowerPowerup(this, Vector2.Zero) :
                (Powerup)new BowPowerup(this, Vector2.Zero);
         // Placement is retried until the spot clears the player and every powerup already placed;
         // this never ends if no such spot exists.
@@ -97,7 +97,7 @@ namespace WagonAdventure {
       if (Powerups.Count == 0) {
         // When true (flamethrowers) the quicksand scene follows; when false (bows) the ant hill
         // scene follows.
-        if (ak) {
+        if (flamethrower) {
           var message = EmigrantParty.FormatMessage(TRANSITION_MESSAGE_A);
           message = PartyMember.FormatMessage(message);
           SwitchTo =

@@ -174,7 +174,7 @@ namespace WagonAdventure
         {
             // Red for FLICKER_PERIOD frames, normal for the next, while invincible: counts 60..55
             // red, 54..50 white, and so on.
-            bool flicker = InvcibleCountown > 0 && InvcibleCountown / FLICKER_PERIOD % 2 == 0;
+            bool flicker = InvincibleCountDown > 0 && InvincibleCountDown / FLICKER_PERIOD % 2 == 0;
             Color tint = flicker ? Color.Red : Color.White;
 
             spriteBatch.Draw(Sprite, Bounds.Min, null, tint);

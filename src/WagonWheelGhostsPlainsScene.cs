@@ -61,13 +61,13 @@ namespace WagonAdventure
         string text = EmigrantParty.FormatMessage(MEMBER_LOST_MESSAGE);
         text = PartyMember.FormatMessage(text);
         // Picked only when someone is still alive; AllDead is checked first.
-        PartyMember firewood = EmigrantParty.RandomAliveMember();
+        PartyMember nextMember = EmigrantParty.RandomAliveMember();
         // Fills "@" with the fetching member's name. "*" was already filled with the lost member's
         // name above.
-        text = text.Replace("@", firewood.Name);
+        text = text.Replace("@", nextMember.Name);
         // Puts the party back on the wagon type's default weapon before the new member goes out.
         EmigrantParty.Weapon = EmigrantParty.WagonType.Weapon;
-        SwitchTo = new MessageScreen(Game, text, sequence[0](firewood));
+        SwitchTo = new MessageScreen(Game, text, sequence[0](nextMember));
       }
     }
     

@@ -44,45 +44,45 @@ namespace WagonAdventure {
             // Add initial stars, mountains, trees
             for (float x = this.Game.DisplayArea.X; x < this.Game.DisplayArea.Max.X; ++x) {
                 if (this.Game.Random.NextDouble() > 1 - STAR_P) {
-                    BackgroundObject bar = new Star(this.Scene, Vector2.Zero);
+                    BackgroundObject star = new Star(this.Scene, Vector2.Zero);
                     // y stays inside the sky strip so the whole star sits above the play area.
                     float y = (float)this.Game.Random.NextDouble() *
-                        (this.Scene.PlayArea.Min.Y - this.Game.DisplayArea.Min.Y - bar.Bounds.Height);
+                        (this.Scene.PlayArea.Min.Y - this.Game.DisplayArea.Min.Y - star.Bounds.Height);
                     y += this.Game.DisplayArea.Min.Y;
-                    bar.MoveTo(new Vector2(x, y));
+                    star.MoveTo(new Vector2(x, y));
 
                     // A star that overlaps anything already placed, the moon included, is skipped.
                     if (!this.Scene.BackgroundObjects.Any(os =>
-                        os.Bounds.Intersects(bar.Bounds))) {
-                        this.Scene.BackgroundObjects.Add(bar);
+                        os.Bounds.Intersects(star.Bounds))) {
+                        this.Scene.BackgroundObjects.Add(star);
                     }
                 }
             }
             for (float x = this.Game.DisplayArea.X; x < this.Game.DisplayArea.Max.X; ++x) {
                 if (this.Game.Random.NextDouble() > 1 - MOUNTAIN_P) {
                     // Create a new mountain
-                    BackgroundObject foo = new Mountain(this.Scene, Vector2.Zero);
-                    foo.MoveTo(new Vector2(x, this.Scene.PlayArea.Min.Y - foo.Bounds.Height));
+                    BackgroundObject mountain = new Mountain(this.Scene, Vector2.Zero);
+                    mountain.MoveTo(new Vector2(x, this.Scene.PlayArea.Min.Y - mountain.Bounds.Height));
                     // Jumps past this mountain minus MAX_OVERLAP, so the next one overlaps it by
                     // about 10 pixels at most. With the loop's ++x, a 40-wide mountain at x=0 lets
                     // the next try at 30.
-                    x += foo.Bounds.Width - 1 - MAX_OVERLAP;
+                    x += mountain.Bounds.Width - 1 - MAX_OVERLAP;
 
                     // Add mountain
-                    this.Scene.BackgroundObjects.Add(foo);
+                    this.Scene.BackgroundObjects.Add(mountain);
                 }
             }
             for (float x = this.Game.DisplayArea.X; x < this.Game.DisplayArea.Max.X; ++x) {
                 if (this.Game.Random.NextDouble() > 1 - TREE_P) {
                     // Create a new tree
-                    BackgroundObject foo = new SnowyTree(this.Scene, Vector2.Zero);
-                    foo.MoveTo(new Vector2(x, this.Scene.PlayArea.Min.Y - foo.Bounds.Height));
+                    BackgroundObject tree = new SnowyTree(this.Scene, Vector2.Zero);
+                    tree.MoveTo(new Vector2(x, this.Scene.PlayArea.Min.Y - tree.Bounds.Height));
                     // Trees are skipped ahead by their full width, so the initial trees never
                     // overlap each other.
-                    x += foo.Bounds.Width - 1;
+                    x += tree.Bounds.Width - 1;
 
                     // Add tree
-                    this.Scene.BackgroundObjects.Add(foo);
+                    this.Scene.BackgroundObjects.Add(tree);
                 }
             }
         }
@@ -97,31 +97,31 @@ namespace WagonAdventure {
             // Check for making new mountains
             if (this.Game.Random.NextDouble() > 1 - MOUNTAIN_P * this.Scene.ScrollingVelocity.Length()) {
                 // Make a new mountain
-                BackgroundObject foo = new Mountain(this.Scene, Vector2.Zero);
+                BackgroundObject mountain = new Mountain(this.Scene, Vector2.Zero);
                 // The new object enters from the side the scenery moves in from. It goes past the
                 // right edge when scrolling left or standing still, and off the left edge when
                 // scrolling right.
-                foo.MoveTo(new Vector2(
-                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -foo.Bounds.Width,
-                    this.Scene.PlayArea.Min.Y - foo.Bounds.Height));
+                mountain.MoveTo(new Vector2(
+                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -mountain.Bounds.Width,
+                    this.Scene.PlayArea.Min.Y - mountain.Bounds.Height));
                 
                 // Check for overlaps
-                if (!this.Scene.BackgroundObjects.Any(om => om is Mountain && om.Bounds.Max.X - foo.Bounds.X > MAX_OVERLAP)) {
-                    this.Scene.BackgroundObjects.Add(foo);
+                if (!this.Scene.BackgroundObjects.Any(om => om is Mountain && om.Bounds.Max.X - mountain.Bounds.X > MAX_OVERLAP)) {
+                    this.Scene.BackgroundObjects.Add(mountain);
                 }
             }
 
             // Check for making new trees
             if (this.Game.Random.NextDouble() > 1 - TREE_P * this.Scene.ScrollingVelocity.Length()) {
                 // Make a new snowy tree
-                BackgroundObject foo = new SnowyTree(this.Scene, Vector2.Zero);
-                foo.MoveTo(new Vector2(
-                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -foo.Bounds.Width,
-                    this.Scene.PlayArea.Min.Y - foo.Bounds.Height));
+                BackgroundObject tree = new SnowyTree(this.Scene, Vector2.Zero);
+                tree.MoveTo(new Vector2(
+                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -tree.Bounds.Width,
+                    this.Scene.PlayArea.Min.Y - tree.Bounds.Height));
 
                 // Check for overlaps
-                if (!this.Scene.BackgroundObjects.Any(ot => ot is SnowyTree && ot.Bounds.Intersects(foo.Bounds))) {
-                    this.Scene.BackgroundObjects.Add(foo);
+                if (!this.Scene.BackgroundObjects.Any(ot => ot is SnowyTree && ot.Bounds.Intersects(tree.Bounds))) {
+                    this.Scene.BackgroundObjects.Add(tree);
                 }
             }
 
@@ -177,33 +177,33 @@ namespace WagonAdventure {
                 this.Game.DisplayArea.Height - SKY_HEIGHT);
 
             // Add sun
-            BackgroundObject foo = new Sun(this.Scene, new Vector2(this.Game.DisplayArea.Width - 20, 2));
+            BackgroundObject sun = new Sun(this.Scene, new Vector2(this.Game.DisplayArea.Width - 20, 2));
             // Doubles the sun's bounds. Width and height must be set before any later placement or
             // overlap test uses them.
-            foo.Bounds = new BoundingRectangle(foo.Bounds.X, foo.Bounds.Y, 2 * foo.Bounds.Width, 2 * foo.Bounds.Height);
-            this.Scene.BackgroundObjects.Add(foo);
+            sun.Bounds = new BoundingRectangle(sun.Bounds.X, sun.Bounds.Y, 2 * sun.Bounds.Width, 2 * sun.Bounds.Height);
+            this.Scene.BackgroundObjects.Add(sun);
 
             // Add initial shrubs, clouds
             for (float x = this.Game.DisplayArea.X; x < this.Game.DisplayArea.Max.X; ++x) {
                 if (this.Game.Random.NextDouble() > 1 - SHRUB_P) {
-                    BackgroundObject bar = new Shrub(this.Scene, Vector2.Zero);
+                    BackgroundObject shrub = new Shrub(this.Scene, Vector2.Zero);
                     // Doubled before y is chosen, so the random range below uses the final height.
-                    bar.Bounds = new BoundingRectangle(bar.Bounds.X, bar.Bounds.Y, 2 * bar.Bounds.Width, 2 * bar.Bounds.Height);
+                    shrub.Bounds = new BoundingRectangle(shrub.Bounds.X, shrub.Bounds.Y, 2 * shrub.Bounds.Width, 2 * shrub.Bounds.Height);
                     // Shrubs sit anywhere inside the play area, not just on its top edge.
-                    float y = (float)this.Game.Random.NextDouble() * (this.Scene.PlayArea.Height - bar.Bounds.Height);
+                    float y = (float)this.Game.Random.NextDouble() * (this.Scene.PlayArea.Height - shrub.Bounds.Height);
                     y += this.Scene.PlayArea.Y;
-                    bar.MoveTo(new Vector2(x, y));
-                    if (!this.Scene.BackgroundObjects.Any(os => os.Bounds.Intersects(bar.Bounds))) {
-                        this.Scene.BackgroundObjects.Add(bar);
+                    shrub.MoveTo(new Vector2(x, y));
+                    if (!this.Scene.BackgroundObjects.Any(os => os.Bounds.Intersects(shrub.Bounds))) {
+                        this.Scene.BackgroundObjects.Add(shrub);
                     }
                 }
                 if (this.Game.Random.NextDouble() > 1 - CLOUD_P) {
-                    BackgroundObject bar = new Cloud(this.Scene, Vector2.Zero, CLOUD_SCROLL_SPEED_SCALE);
-                    bar.Bounds = new BoundingRectangle(bar.Bounds.X, bar.Bounds.Y, 2 * bar.Bounds.Width, 2 * bar.Bounds.Height);
-                    bar.MoveTo(new Vector2(x, CLOUD_Y));
+                    BackgroundObject cloud = new Cloud(this.Scene, Vector2.Zero, CLOUD_SCROLL_SPEED_SCALE);
+                    cloud.Bounds = new BoundingRectangle(cloud.Bounds.X, cloud.Bounds.Y, 2 * cloud.Bounds.Width, 2 * cloud.Bounds.Height);
+                    cloud.MoveTo(new Vector2(x, CLOUD_Y));
                     // A cloud that overlaps any object is skipped, shrubs and the sun included.
-                    if (!this.Scene.BackgroundObjects.Any(oc => oc.Bounds.Intersects(bar.Bounds))) {
-                        this.Scene.BackgroundObjects.Add(bar);
+                    if (!this.Scene.BackgroundObjects.Any(oc => oc.Bounds.Intersects(cloud.Bounds))) {
+                        this.Scene.BackgroundObjects.Add(cloud);
                     }
                 }
             }
@@ -219,32 +219,32 @@ namespace WagonAdventure {
             // Check for making new shrubs
             if (this.Game.Random.NextDouble() > 1 - SHRUB_P * this.Scene.ScrollingVelocity.Length()) {
                 // Make a new shrub
-                BackgroundObject foo = new Shrub(this.Scene, Vector2.Zero);
-                foo.Bounds = new BoundingRectangle(foo.Bounds.X, foo.Bounds.Y, 2 * foo.Bounds.Width, 2 * foo.Bounds.Height);
-                float y = (float)this.Game.Random.NextDouble() * (this.Scene.PlayArea.Height - foo.Bounds.Height);
+                BackgroundObject shrub = new Shrub(this.Scene, Vector2.Zero);
+                shrub.Bounds = new BoundingRectangle(shrub.Bounds.X, shrub.Bounds.Y, 2 * shrub.Bounds.Width, 2 * shrub.Bounds.Height);
+                float y = (float)this.Game.Random.NextDouble() * (this.Scene.PlayArea.Height - shrub.Bounds.Height);
                 y += this.Scene.PlayArea.Y;
-                foo.MoveTo(new Vector2(
-                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -foo.Bounds.Width,
+                shrub.MoveTo(new Vector2(
+                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -shrub.Bounds.Width,
                     y));
 
                 // Check for overlaps
-                if (!this.Scene.BackgroundObjects.Any(ot => ot.Bounds.Intersects(foo.Bounds))) {
-                    this.Scene.BackgroundObjects.Add(foo);
+                if (!this.Scene.BackgroundObjects.Any(ot => ot.Bounds.Intersects(shrub.Bounds))) {
+                    this.Scene.BackgroundObjects.Add(shrub);
                 }
             }
 
             // Check for making new clouds
             if (this.Game.Random.NextDouble() > 1 - CLOUD_P * CLOUD_SCROLL_SPEED_SCALE * this.Scene.ScrollingVelocity.Length()) {
                 // Make a new cloud
-                BackgroundObject foo = new Cloud(this.Scene, Vector2.Zero, CLOUD_SCROLL_SPEED_SCALE);
-                foo.Bounds = new BoundingRectangle(foo.Bounds.X, foo.Bounds.Y, 2 * foo.Bounds.Width, 2 * foo.Bounds.Height);
-                foo.MoveTo(new Vector2(
-                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -foo.Bounds.Width,
+                BackgroundObject cloud = new Cloud(this.Scene, Vector2.Zero, CLOUD_SCROLL_SPEED_SCALE);
+                cloud.Bounds = new BoundingRectangle(cloud.Bounds.X, cloud.Bounds.Y, 2 * cloud.Bounds.Width, 2 * cloud.Bounds.Height);
+                cloud.MoveTo(new Vector2(
+                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -cloud.Bounds.Width,
                     CLOUD_Y));
 
                 // Check for overlaps
-                if (!this.Scene.BackgroundObjects.Any(oc => oc.Bounds.Intersects(foo.Bounds))) {
-                    this.Scene.BackgroundObjects.Add(foo);
+                if (!this.Scene.BackgroundObjects.Any(oc => oc.Bounds.Intersects(cloud.Bounds))) {
+                    this.Scene.BackgroundObjects.Add(cloud);
                 }
             }
 
@@ -304,14 +304,14 @@ namespace WagonAdventure {
             // Add ripples
             for (float x = this.Game.DisplayArea.X; x < this.Game.DisplayArea.Max.X; ++x) {
                 if (this.Game.Random.NextDouble() > 1 - RIPPLE_P) {
-                    BackgroundObject foo = new WaterRipple(this.Scene, Vector2.Zero);
+                    BackgroundObject ripple = new WaterRipple(this.Scene, Vector2.Zero);
                     // Ripples are kept fully inside the water band.
-                    float y = (float)this.Game.Random.NextDouble() * (WATER_HEIGHT - foo.Bounds.Height);
+                    float y = (float)this.Game.Random.NextDouble() * (WATER_HEIGHT - ripple.Bounds.Height);
                     y += this.Game.DisplayArea.Y + WATER_HEIGHT;
-                    foo.MoveTo(new Vector2(x, y));
+                    ripple.MoveTo(new Vector2(x, y));
                     if (!this.Scene.BackgroundObjects.Any(or =>
-                        or.Bounds.Intersects(foo.Bounds))) {
-                        this.Scene.BackgroundObjects.Add(foo);
+                        or.Bounds.Intersects(ripple.Bounds))) {
+                        this.Scene.BackgroundObjects.Add(ripple);
                     }
                 }
             }
@@ -324,17 +324,17 @@ namespace WagonAdventure {
             // Check for making new ripples
             if (this.Game.Random.NextDouble() > 1 - RIPPLE_P * this.Scene.ScrollingVelocity.Length()) {
                 // Make a new ripple
-                BackgroundObject foo = new WaterRipple(this.Scene, Vector2.Zero);
-                float y = (float)this.Game.Random.NextDouble() * (WATER_HEIGHT - foo.Bounds.Height);
+                BackgroundObject ripple = new WaterRipple(this.Scene, Vector2.Zero);
+                float y = (float)this.Game.Random.NextDouble() * (WATER_HEIGHT - ripple.Bounds.Height);
                 y += this.Game.DisplayArea.Y + WATER_HEIGHT;
 
-                foo.MoveTo(new Vector2(
-                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -foo.Bounds.Width,
+                ripple.MoveTo(new Vector2(
+                    this.Scene.ScrollingVelocity.X <= 0 ? this.Scene.PlayArea.Max.X : -ripple.Bounds.Width,
                     y));
 
                 // Check for overlaps
-                if (!this.Scene.BackgroundObjects.Any(or => or.Bounds.Intersects(foo.Bounds))) {
-                    this.Scene.BackgroundObjects.Add(foo);
+                if (!this.Scene.BackgroundObjects.Any(or => or.Bounds.Intersects(ripple.Bounds))) {
+                    this.Scene.BackgroundObjects.Add(ripple);
                 }
             }
 
