@@ -624,8 +624,7 @@ namespace WagonAdventure
             // swap order.
             middleLayer.Sort(new Comparison<ActionSceneObject>(delegate(ActionSceneObject a, ActionSceneObject b)
             {
-                float by = a.Bounds.Max.Y;
-                return by.CompareTo(b.Bounds.Max.Y);
+                return a.Bounds.Max.Y.CompareTo(b.Bounds.Max.Y);
             }));
 
             foreach (ActionSceneObject o in middleLayer)

@@ -45,8 +45,7 @@ namespace WagonAdventure
                 // area still overflows.
                 if (cursor.X + s.Length * (TextRenderer.CHARACTER_WIDTH + TextRenderer.INTER_CHARACTER_WIDTH) * scale > Game.TitleSafeArea.Max.X)
                 {
-                    BoundingRectangle bounds = Game.TitleSafeArea;
-                    cursor.X = bounds.X;
+                    cursor.X = Game.TitleSafeArea.X;
                     cursor.Y = cursor.Y + (TextRenderer.CHARACTER_HEIGHT + 1) * scale;
                 }
                 Game.TextRenderer.Draw(spriteBatch, cursor, Color.White, s, scale);

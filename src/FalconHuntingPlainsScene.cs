@@ -32,8 +32,8 @@ namespace WagonAdventure
 
       // Starts a third of the way across from the left, vertically centred.
       PlayerCharacter.MoveCenterTo(new Vector2(
-        (float)PlayArea.Min.X * 2 / 3 + (float)PlayArea.Max.X * 1 / 3,
-        (float)PlayArea.Min.Y * 1 / 2 + (float)PlayArea.Max.Y * 1 / 2
+        PlayArea.Min.X * 2 / 3 + PlayArea.Max.X * 1 / 3,
+        PlayArea.Min.Y * 1 / 2 + PlayArea.Max.Y * 1 / 2
       ));
 
       // Add buffalo

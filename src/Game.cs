@@ -136,8 +136,7 @@ namespace WagonAdventure
 
             try
             {
-                SoundEffect soundE = Content.Load<SoundEffect>(sound);
-                return soundE;
+                return Content.Load<SoundEffect>(sound);
             }
             catch (Exception)
             {
@@ -486,7 +485,7 @@ namespace WagonAdventure
 
             // Whole display fitted into the target and centred: on 1280x720 the scale is 8,
             // leaving no bars.
-            float scale = (float)Math.Min(screenWidth*1.0f / displayArea.Width, screenHeight*1.0f / displayArea.Height);
+            float scale = Math.Min(screenWidth*1.0f / displayArea.Width, screenHeight*1.0f / displayArea.Height);
 
             Matrix mScale = Matrix.CreateScale(scale);
             float renderedWidth = displayArea.Width * scale;

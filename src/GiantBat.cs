@@ -34,9 +34,9 @@ namespace WagonAdventure
 			
 			// A Gaussian vector scaled to length SPEED gives a uniformly random heading; the zero
 			// check avoids dividing by zero.
-			Vector2 direction = (float)SPEED * Game.Random.GaussianRandomVector2();
+			Vector2 direction = SPEED * Game.Random.GaussianRandomVector2();
 			if (direction.Length() != 0)
-				Velocity = (float)SPEED * direction / direction.Length();
+				Velocity = SPEED * direction / direction.Length();
 		}
 		
 		/// <summary>
@@ -51,9 +51,9 @@ namespace WagonAdventure
 			// About a 2.5% chance each update, so the heading changes roughly every 40 updates.
 			if (Game.Random.NextDouble() < CHANGE_DIRECTION_P)
 			{
-				Vector2 direction = (float)SPEED * Game.Random.GaussianRandomVector2();
+				Vector2 direction = SPEED * Game.Random.GaussianRandomVector2();
 				if (direction.Length() != 0)
-					Velocity = (float)SPEED * direction / direction.Length();
+					Velocity = SPEED * direction / direction.Length();
 			}
 			
 			base.Update(controlState);

@@ -24,7 +24,7 @@ namespace WagonAdventure
 				// A bee is dropped if it would land within 35 of any enemy, which keeps bees from
 				// overlapping.
 				if (!Scene.EnemyCharacters.Any(ob => ob.Bounds.Distance(enemy.Bounds) < DISTANCE_THRESHOLD))
-					Scene.EnemyCharacters.Add((EnemyCharacter)enemy);
+					Scene.EnemyCharacters.Add(enemy);
 			}
 			
 			base.Update(state);

@@ -33,7 +33,7 @@ namespace WagonAdventure
             ScrollingVelocity = new Vector2(-1, 0);
 
             // Duration in frames: LENGTH seconds times the target frame rate.
-            countDown = LENGTH * ((int)Game.TICKS_PER_SECOND);
+            countDown = LENGTH * Game.TICKS_PER_SECOND;
         }
 
         public override void GameOver()

@@ -36,8 +36,8 @@ namespace WagonAdventure
 
       // Weights of one half on each edge place the player at the play area's centre.
       PlayerCharacter.MoveCenterTo(new Vector2(
-        (float)PlayArea.Min.X * 1 / 2 + (float)PlayArea.Max.X * 1 / 2,
-        (float)PlayArea.Min.Y * 1 / 2 + (float)PlayArea.Max.Y * 1 / 2
+        PlayArea.Min.X * 1 / 2 + PlayArea.Max.X * 1 / 2,
+        PlayArea.Min.Y * 1 / 2 + PlayArea.Max.Y * 1 / 2
       ));
 
       // Zero velocity keeps the scene from scrolling.

@@ -31,8 +31,8 @@ namespace WagonAdventure
       // Weights 2/3 and 1/3 put the player a third of the way across from the left edge,
       // vertically centred.
       PlayerCharacter.MoveCenterTo(new Vector2(
-        (float)PlayArea.Min.X * 2 / 3 + (float)PlayArea.Max.X * 1 / 3,
-        (float)PlayArea.Min.Y * 1 / 2 + (float)PlayArea.Max.Y * 1 / 2
+        PlayArea.Min.X * 2 / 3 + PlayArea.Max.X * 1 / 3,
+        PlayArea.Min.Y * 1 / 2 + PlayArea.Max.Y * 1 / 2
       ));
 
       // Add llamas

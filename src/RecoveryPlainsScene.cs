@@ -55,8 +55,7 @@ namespace WagonAdventure
             }
             else
             {
-                Scene scene = new DisasterPlainsTransitionScene(this.Game, this.EmigrantParty);
-                SwitchTo = scene;
+                SwitchTo = new DisasterPlainsTransitionScene(this.Game, this.EmigrantParty);
             }
         }
     }

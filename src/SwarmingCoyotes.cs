@@ -25,14 +25,14 @@ namespace WagonAdventure
 					Coyote enemy = new Coyote(Scene, Vector2.Zero);
 					Scene.PlaceRightOfSafePlayArea(enemy);
 					enemy.Velocity = new Vector2(-1, 0);
-					Scene.EnemyCharacters.Add((EnemyCharacter)enemy);
+					Scene.EnemyCharacters.Add(enemy);
 				}
 				else
 				{
 					Coyote enemy = new Coyote(Scene, Vector2.Zero);
 					Scene.PlaceLeftOfSafePlayArea(enemy);
 					enemy.Velocity = new Vector2(1, 0);
-					Scene.EnemyCharacters.Add((EnemyCharacter)enemy);
+					Scene.EnemyCharacters.Add(enemy);
 				}
 			}
 			

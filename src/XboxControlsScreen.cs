@@ -38,7 +38,7 @@ namespace WagonAdventure
 
             okButton = new TextButton(Game, Vector2.Zero, "Go Back");
             // Centred horizontally, 6 units above the bottom of the title-safe area.
-            okButton.MoveCenterTo(new Vector2((float)Game.TitleSafeArea.Center.X, Game.TitleSafeArea.Max.Y - (float)okButton.Bounds.Height / 2 - 6));
+            okButton.MoveCenterTo(new Vector2(Game.TitleSafeArea.Center.X, Game.TitleSafeArea.Max.Y - okButton.Bounds.Height / 2 - 6));
 
             okButton.Selected = true;
         }
@@ -75,7 +75,7 @@ namespace WagonAdventure
 
             okButton.Draw(spriteBatch);
 
-            spriteBatch.Draw(image, new Vector2((float)Game.TitleSafeArea.Center.X - image.Width / 2, Game.TitleSafeArea.Min.Y + 2), Color.White);
+            spriteBatch.Draw(image, new Vector2(Game.TitleSafeArea.Center.X - image.Width / 2, Game.TitleSafeArea.Min.Y + 2), Color.White);
 
             DrawCursor(spriteBatch);
         }
