@@ -48,17 +48,17 @@ namespace WagonAdventure.Tests
             EmigrantParty party = EmigrantParty.Random(Play.Game);
             DarkCaveScene dark = new DarkCaveScene(Play.Game, party, party.PartyMembers[0]);
             Play.Show(dark);
-            Play.Reach<MessageScreen>(DarkScene.PHASE_A_TIME * 60 + 2);
+            Play.Reach<MessageScreen>(DarkScene.PHASE_A_TIME * Game.TICKS_PER_SECOND + 2);
             Assert.True(Play.Until(s => s == dark, 600), "the dark scene never came back after its message");
 
             int ticks = 0;
-            while (Play.Scene == dark && ticks < DarkScene.PHASE_A_TIME * 60 + 10)
+            while (Play.Scene == dark && ticks < DarkScene.PHASE_A_TIME * Game.TICKS_PER_SECOND + 10)
             {
                 Play.Step();
                 ticks++;
             }
 
-            Assert.Equal(DarkScene.PHASE_B_TIME * 60, ticks);
+            Assert.Equal(DarkScene.PHASE_B_TIME * Game.TICKS_PER_SECOND, ticks);
             Assert.IsType<MessageScreen>(Play.Scene);
         }
 

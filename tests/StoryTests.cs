@@ -120,7 +120,7 @@ namespace WagonAdventure.Tests
 
             Assert.True(scene.PlayerCharacter.Remove);
             Play.Reach<GameOverScreen>(1000);
-            Play.Reach<MainMenuScreen>(GameOverScreen.TIME * 60 + 5);
+            Play.Reach<MainMenuScreen>(GameOverScreen.TIME * Game.TICKS_PER_SECOND + 5);
         }
 
         private static IntroForestScene ForestWithFrailParty(EmigrantParty party)
