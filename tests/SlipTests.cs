@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -39,6 +40,30 @@ namespace WagonAdventure.Tests
             Play.Step();
             Assert.True(bomb.Remove);
             Assert.Equal(LavaBomb.NUM_EXPLOSIONS, scene.BackgroundObjects.OfType<Explosion>().Count());
+        }
+
+        [Fact]
+        public void TheTradersPistolPriceVariesByTheWeaponUpgradeNoise()
+        {
+            Game game = Play.Game;
+            EmigrantParty party = EmigrantParty.Random(game);
+            FurTraderPrices prices = new FurTraderPrices
+            {
+                MeanWeaponUpgradePrice = 20, WeaponUpgradeNoise = 0, MeanWagonUpgradePrice = 20, WagonUpgradeNoise = 1000,
+            };
+            // Half the offers are supplies and a quarter wheels, so a few meetings bring the pistol.
+            for (int meeting = 0; meeting < 30; meeting++)
+            {
+                Play.Show(new FurTraderScene(game, party, prices, true, s => new PlainsBackdrop(s), () => new GoodDayPlainsScene(game, party)));
+                MessageScreen offer = Play.Reach<MessageScreen>(FurTraderScene.TIME * Game.TICKS_PER_SECOND + 2);
+                TextBox text = (TextBox)typeof(MessageScreen).GetField("textBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(offer);
+                if (text.Message.Contains("pistol"))
+                {
+                    Assert.Contains("pistol for 20 animal hides", text.Message);
+                    return;
+                }
+            }
+            Assert.Fail("the trader never offered the pistol");
         }
 
         [Fact]
